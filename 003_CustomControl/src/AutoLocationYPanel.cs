@@ -1,0 +1,181 @@
+using System.ComponentModel;
+
+namespace CustomControl
+{
+    public partial class AutoLocationYPanel : System.Windows.Forms.Panel
+    {
+        private IContainer components = null;
+
+        /// <summary>
+        /// Gaps are in pixels. LocationX_Gap is the left margin of every child. LocationY_Gap is
+        /// added below each visible child, including the last.
+        /// </summary>
+        private int _LocationY_Gap = 0;
+        private int _LocationX_Gap = 0;
+        /// <summary>
+        /// Padding added to both computed width and height. Its setter does not re-run the layout,
+        /// so a new value takes effect only on the next trigger.
+        /// </summary>
+        private int _XY_Add = 10;
+
+        /// <summary>
+        /// The layout re-runs whenever the window receives this message, after the base class has
+        /// handled it.
+        /// </summary>
+        private const int WM_GETTEXTLENGTH = 0x000E;
+        public AutoLocationYPanel()
+        {
+            InitializeComponent();
+            base.MinimumSize = new System.Drawing.Size(20, 100);
+        }
+
+        /// <summary>
+        /// 清理任何使用中的資源。
+        /// </summary>
+        /// <param name="disposing">如果應該處置 Managed 資源則為 true，否則為 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 元件設計工具產生的程式碼
+
+        /// <summary>
+        /// 此為設計工具支援所需的方法 - 請勿使用程式碼編輯器修改
+        /// 這個方法的內容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+        }
+
+        #endregion
+        public int XY_Add
+        {
+            get { return _XY_Add; }
+            set { _XY_Add = value; }
+        }     
+        public override System.Drawing.Size MinimumSize
+        {
+            get
+            {
+                // Any stored minimum narrower than 20 is reported as 20 by 20, whatever its
+                // height.
+                return (base.MinimumSize.Width < 20) ? new System.Drawing.Size(20, 20) : base.MinimumSize;
+            }
+            set
+            {
+                base.MinimumSize = value;
+            }
+        }
+        public override System.Windows.Forms.DockStyle Dock
+        {
+            // The panel always sets its own size, so Dock always reads None and only None is
+            // stored.
+            get { return System.Windows.Forms.DockStyle.None; }
+            set { base.Dock = System.Windows.Forms.DockStyle.None; }
+        }
+        public int LocationY_Gap
+        {
+            get { return _LocationY_Gap; }
+            set
+            {
+                _LocationY_Gap = value;
+                autoRevise();
+            }
+        }
+        public int LocationX_Gap
+        {
+            get { return _LocationX_Gap; }
+            set
+            {
+                _LocationX_Gap = value;
+                autoRevise();
+            }
+        }
+
+        public override System.Drawing.Font Font
+        {
+            get { return base.Font; }
+            set
+            {
+                base.Font = value;
+                autoRevise();
+            }
+        }
+        /// <summary>
+        /// Stacks visible children top to bottom in ascending Tag order, then resizes the panel
+        /// around them. Example: heights 20 and 25, gap 4 and XY_Add 10 give y positions 0 and 24
+        /// and a height of 63. With no visible children the size is LocationX_Gap + 10 by 10.
+        /// </summary>
+        private void autoRevise()
+        {
+            System.Drawing.Size revisedSize = new System.Drawing.Size(LocationX_Gap, 0);
+
+            int locationX = LocationX_Gap;
+            int locationY = 0;
+
+            int[,] ControlIndexTagList = new int[Controls.Count, 2];
+            for (int i = 0; i < Controls.Count; i++)
+            {
+                ControlIndexTagList[i, 0] = i;
+
+                // A missing Tag is written back as "0". Any other Tag must parse as an int, or
+                // int.Parse throws.
+                if (Controls[i].Tag == null)
+                    Controls[i].Tag = "0";
+                ControlIndexTagList[i, 1] = int.Parse(Controls[i].Tag.ToString());
+            }
+
+            for (int i = 0; i < Controls.Count; i++)
+            {
+                for (int j = i; j < Controls.Count; j++)
+                {
+                    if (ControlIndexTagList[j, 1] < ControlIndexTagList[i, 1])
+                    {
+                        int tempIndex = ControlIndexTagList[j, 0];
+                        int templess = ControlIndexTagList[j, 1];
+                        ControlIndexTagList[j, 0] = ControlIndexTagList[i, 0];
+                        ControlIndexTagList[j, 1] = ControlIndexTagList[i, 1];
+                        ControlIndexTagList[i, 0] = tempIndex;
+                        ControlIndexTagList[i, 1] = templess;
+                    }
+                }
+            }
+
+            for (int i = 0; i < Controls.Count; i++)
+            {
+                // Hidden children keep their old location and take no space.
+                if (Controls[ControlIndexTagList[i, 0]].Visible)
+                {
+                    Controls[ControlIndexTagList[i, 0]].Location = new System.Drawing.Point(locationX, locationY);
+                    locationY += Controls[ControlIndexTagList[i, 0]].Size.Height + LocationY_Gap;
+
+                    // Width is the larger of LocationX_Gap and the widest child, not their sum.
+                    if (Controls[ControlIndexTagList[i, 0]].Size.Width > revisedSize.Width)
+                    {
+                        revisedSize.Width = Controls[ControlIndexTagList[i, 0]].Size.Width;
+                    }
+
+                    revisedSize.Height = locationY;
+                }
+            }
+
+            Size = new System.Drawing.Size(revisedSize.Width + XY_Add
+                , revisedSize.Height + XY_Add);
+        }
+        protected override void WndProc(ref System.Windows.Forms.Message m)
+        {
+            base.WndProc(ref m);
+
+            if (m.Msg != WM_GETTEXTLENGTH) return;
+
+            //處理項目
+            autoRevise();
+        }
+    }
+}
