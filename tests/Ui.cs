@@ -1,22 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Reaches the designer's private controls and the code's private members, as a user's clicks would.
+// Reaches the designer's private controls and the code's private members, as a user's clicks would,
+// and answers the modal boxes the code opens.
 static class Ui
 {
     const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
     public static T Get<T>(object o, string name)
     {
-        var t = o as System.Type ?? o.GetType();
-        return (T)t.GetField(name, All).GetValue(o is System.Type ? null : o);
+        var t = o as Type ?? o.GetType();
+        return (T)t.GetField(name, All).GetValue(o is Type ? null : o);
+    }
+
+    public static void Set(object o, string name, object value)
+    {
+        var t = o as Type ?? o.GetType();
+        t.GetField(name, All).SetValue(o is Type ? null : o, value);
     }
 
     public static object Call(object o, string name, params object[] args)
     {
-        var t = o as System.Type ?? o.GetType();
-        return t.GetMethod(name, All).Invoke(o is System.Type ? null : o, args);
+        var t = o as Type ?? o.GetType();
+        return t.GetMethod(name, All).Invoke(o is Type ? null : o, args);
+    }
+
+    /// <summary>Texts of the message boxes answered since the last Watch.</summary>
+    public static List<string> Messages = new List<string>();
+    /// <summary>Picks the answer to a modal window: a message box by its text, another dialog by itself.</summary>
+    public static Func<Form, string, DialogResult> Answer;
+    static Timer timer;
+
+    public static void Watch(Func<Form, string, DialogResult> answer = null)
+    {
+        Messages.Clear();
+        Answer = answer ?? ((f, text) => DialogResult.OK);
+        if (timer != null) return;
+        timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible || !f.Modal) continue;
+                string text = f.GetType().Name == "MessageBoxForm" ? Get<string>(f, "msgbox_text") : null;
+                if (text != null) Messages.Add(text);
+                DialogResult r = Answer(f, text);
+                if (r == DialogResult.None) continue;
+                Button b = Buttons(f).FirstOrDefault(x => x.DialogResult == r);
+                if (b != null) b.PerformClick(); else f.DialogResult = r;
+            }
+        };
+        timer.Start();
+    }
+
+    static IEnumerable<Button> Buttons(Control c)
+    {
+        foreach (Control child in c.Controls)
+        {
+            if (child is Button) yield return (Button)child;
+            foreach (Button b in Buttons(child)) yield return b;
+        }
     }
 }

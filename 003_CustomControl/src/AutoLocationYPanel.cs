@@ -177,5 +177,14 @@ namespace CustomControl
             //處理項目
             autoRevise();
         }
+        /// <summary>
+        /// Mono never sends WM_GETTEXTLENGTH, so the layout also re-runs whenever the panel lays
+        /// out, as it does when a child is shown, hidden or resized.
+        /// </summary>
+        protected override void OnLayout(System.Windows.Forms.LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            autoRevise();
+        }
     }
 }

@@ -202,9 +202,9 @@ namespace EAN13Barcode
 				if (sugText.Substring(i, 1) == "1")
 				{
 					if (outx == pt.X) outx = x;
-					// When the label is shown, bars at indices 14–56 and 61–101 are shortened.
+					// When the label is shown, the data bars (indices 13–54 and 60–101) are shortened.
 					// These ranges are tied to the 115-module layout.
-					if (((i > 13 && i < 57) || (i > 60 && i < 102)) && IsDisplayLabel)
+					if (((i > 13 && i < 55) || (i > 59 && i < 102)) && IsDisplayLabel)
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight - fTextHeight);
 					else
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight);

@@ -199,10 +199,10 @@ namespace EAN8Barcode
 					// pt is (0,0) from DrawEan8Bitmap, so this records the x of the first bar,
 					// which anchors the digit text.
 					if (outx == pt.X) outx = x;
-					// When the label is shown, bars at indices 14–42 and 47–73 are cut by the text
+					// When the label is shown, the data bars at indices 13–40 and 46–73 are cut by the text
 					// height. All others, including the start and end guards, keep full height.
 					// These ranges follow the 87-module layout and must change with it.
-					if (((i > 13 && i < 43) || (i > 46 && i < 74)) && IsDisplayLabel)
+					if (((i > 13 && i < 41) || (i > 45 && i < 74)) && IsDisplayLabel)
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight - fTextHeight);
 					else
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight);
