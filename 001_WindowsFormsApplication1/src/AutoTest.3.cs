@@ -9,17 +9,12 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Win32;       // for registry
-using StationCommand;           // for station communicate tools
 using AutoLocationXPanel;
 using AutoSizeButton;
 using AutoSizeComboBox;
-using AutoLocationYPanel;
+using CustomControl;
 using multiLingualFont;
-using __PORTABLE_;
 using Common_conf; // [ini]
-using RAMDeviceStorage;
-using FlashDeviceStorage;
-using ARMDeviceStorage;
 
 namespace WindowsFormsApplication1
 {
@@ -1320,7 +1315,7 @@ namespace WindowsFormsApplication1
                                             day = tmpbyte[5];
                                             hour = tmpbyte[6];
                                             minute = tmpbyte[7];
-                                            second = tmpbyte[8];
+                                            int second = tmpbyte[8];
                                             Current1 = new DateTime(PC_year + 2000, PC_month, PC_day, PC_hour, PC_minute, PC_second);
                                             Current2 = new DateTime(year, month, day, hour, minute, second);
                                             RTC_deviation = DateDiff(Current1, Current2);
@@ -1588,7 +1583,7 @@ namespace WindowsFormsApplication1
                                     if (tmpbyte[3] < 2) Raster_Err = true;
                                     if (tmpbyte[4] == 1) Cutter_Err = true;
                                     if (tmpbyte[5] == 1) Temperature_Err = true;
-                                    if (tmpbyte[6] == 2 && (Machine_Ver == 4 || Machine_Ver == 6 && Machine_Ver == 8)) Drag_Err = true;
+                                    if (tmpbyte[6] == 2 && (Machine_Ver == 4 || Machine_Ver == 6 || Machine_Ver == 8)) Drag_Err = true;
                                     Print_test_box dialog0 = new Print_test_box();
                                     DialogResult rtn0 = dialog0.ShowDialog();
                                     if (rtn0 == DialogResult.OK) //user choose ok

@@ -369,15 +369,15 @@ namespace WindowsFormsApplication1
 
                 #region Show_uart43.1_4.0_43.0_43.2
                 case "testing":
-                    // B2, B3, B4, C1, C2 and every version outside A1 to A4 relabel the last row,
-                    // and only A1 to A4 add a new one. For relabelling versions a row must already
+                    // B2, B3, B4, C1, C2 and every version outside A1 to A5 relabel the last row,
+                    // and only A1 to A5 add a new one. For relabelling versions a row must already
                     // be there, such as the one "Fixture" adds.
                     if (Machine_Ver == AutoTestTool.Machine_Ver.B2 || Machine_Ver == AutoTestTool.Machine_Ver.B3 || Machine_Ver == AutoTestTool.Machine_Ver.B4 || Machine_Ver == AutoTestTool.Machine_Ver.C1 ||
                         Machine_Ver == AutoTestTool.Machine_Ver.C2)
                         dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = Check_Uart1_Uart6_status;//B2,B3,B4,C1,C2
                     else
                     {
-                        if (Machine_Ver == AutoTestTool.Machine_Ver.A1 || Machine_Ver == AutoTestTool.Machine_Ver.A4 || Machine_Ver == AutoTestTool.Machine_Ver.A2 || Machine_Ver == AutoTestTool.Machine_Ver.A3)
+                        if (Machine_Ver == AutoTestTool.Machine_Ver.A1 || Machine_Ver == AutoTestTool.Machine_Ver.A4 || Machine_Ver == AutoTestTool.Machine_Ver.A5 || Machine_Ver == AutoTestTool.Machine_Ver.A2 || Machine_Ver == AutoTestTool.Machine_Ver.A3)
                         {
                             dataGridView1.Rows.Add(Check_Uart1_Uart6_status, testing, Resource1.Blank);
                         }

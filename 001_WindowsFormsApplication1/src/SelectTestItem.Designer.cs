@@ -42,7 +42,7 @@ namespace WindowsFormsApplication1
             this.Select_None = new AutoSizeButton.AutoSizeButton();
             this.Submit = new AutoSizeButton.AutoSizeButton();
             this.autoLocationXPanel1 = new AutoLocationXPanel.AutoLocationXPanel();
-            this.autoLocationYPanel1 = new AutoLocationYPanel.AutoLocationYPanel();
+            this.autoLocationYPanel1 = new CustomControl.AutoLocationYPanel();
             this.AD_Value = new System.Windows.Forms.CheckBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.autoLocationXPanel1.SuspendLayout();
@@ -311,7 +311,7 @@ namespace WindowsFormsApplication1
         private System.Windows.Forms.CheckBox Print_Test;
         private System.Windows.Forms.CheckBox SerialNumber;
         private AutoLocationXPanel.AutoLocationXPanel autoLocationXPanel1;
-        private AutoLocationYPanel.AutoLocationYPanel autoLocationYPanel1;
+        private CustomControl.AutoLocationYPanel autoLocationYPanel1;
         private AutoSizeButton.AutoSizeButton Select_All;
         private AutoSizeButton.AutoSizeButton Select_None;
         private AutoSizeButton.AutoSizeButton Submit;
