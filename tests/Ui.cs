@@ -36,6 +36,7 @@ static class Ui
     /// <summary>Picks the answer to a modal window: a message box by its text, another dialog by itself.</summary>
     public static Func<Form, string, DialogResult> Answer;
     static Timer timer;
+    static HashSet<Form> busy = new HashSet<Form>();
 
     public static void Watch(Func<Form, string, DialogResult> answer = null)
     {
@@ -47,13 +48,22 @@ static class Ui
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Visible || !f.Modal) continue;
-                string text = f.GetType().Name == "MessageBoxForm" ? Get<string>(f, "msgbox_text") : null;
-                if (text != null) Messages.Add(text);
-                DialogResult r = Answer(f, text);
-                if (r == DialogResult.None) continue;
-                Button b = Buttons(f).FirstOrDefault(x => x.DialogResult == r);
-                if (b != null) b.PerformClick(); else f.DialogResult = r;
+                // An answer may open a box of its own; the form it is busy with is left alone.
+                if (!f.Visible || !f.Modal || busy.Contains(f)) continue;
+                busy.Add(f);
+                // Answered outside the tick, so a box the answer opens gets its ticks too.
+                f.BeginInvoke((MethodInvoker)(() =>
+                {
+                    string text = f.GetType().Name == "MessageBoxForm" ? Get<string>(f, "msgbox_text") : null;
+                    if (text != null) Messages.Add(text);
+                    DialogResult r = Answer(f, text);
+                    if (r != DialogResult.None)
+                    {
+                        Button b = Buttons(f).FirstOrDefault(x => x.DialogResult == r);
+                        if (b != null) b.PerformClick(); else f.DialogResult = r;
+                    }
+                    busy.Remove(f);
+                }));
             }
         };
         timer.Start();

@@ -130,8 +130,9 @@ namespace WindowsFormsApplication1
 
             string[] keys = { "Version_Checksum_Check", "DipSwitch_Check", "Button_Check", "Sensor_Check", "LED_Check", "AD_Check",
                               "SD_Card_Format_Check", "RTC_Check", "Uart_Check", "SerialNumber_Check", "Print_Test_Check" };
+            // Uart alone defaults to off, as in SelectTestItem.
             for (int i = 0; i < keys.Length; i++)
-                SelectTest[i] = Load_Config.Load_Config_ini("Select_Test_Item", keys[i], "true") == "true";
+                SelectTest[i] = Load_Config.Load_Config_ini("Select_Test_Item", keys[i], i == 8 ? "false" : "true") == "true";
 
             Select_Language = "PELSARIA_Language_Global";
             List_RS232();

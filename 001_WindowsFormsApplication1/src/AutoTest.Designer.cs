@@ -156,20 +156,16 @@ namespace WindowsFormsApplication1
             this.OK_Cnt_label.ForeColor = System.Drawing.Color.Green;
             this.Warning_Cnt_label.ForeColor = System.Drawing.Color.DarkOrange;
             this.Error_Cnt_label.ForeColor = System.Drawing.Color.Red;
-            this.Firmware_version.Enabled = false;
             this.Firmware_version.Name = "Firmware_version";
             this.Firmware_version.Size = new System.Drawing.Size(220, 22);
-            this.User_checksum.Enabled = false;
             this.User_checksum.Name = "User_checksum";
             this.User_checksum.Size = new System.Drawing.Size(220, 22);
-            this.Default_checksum.Enabled = false;
             this.Default_checksum.Name = "Default_checksum";
             this.Default_checksum.Size = new System.Drawing.Size(220, 22);
             // 
             // Machine_Select_comboBox
             // 
             this.Machine_Select_comboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.Machine_Select_comboBox.Enabled = false;
             this.Machine_Select_comboBox.Items.AddRange(new object[] {
             "SP1 BDx",
             "GP-58 3.75",
@@ -197,6 +193,7 @@ namespace WindowsFormsApplication1
             this.Select_TestItem.Name = "Select_TestItem";
             this.Select_TestItem.Text = "Option";
             this.Select_TestItem.UseVisualStyleBackColor = true;
+            this.Select_TestItem.Visible = false;
             this.Select_TestItem.Click += new System.EventHandler(this.Select_TestItem_Click);
             this.Skip_button.Name = "Skip_button";
             this.Skip_button.Text = "Skip>>";
