@@ -1,4 +1,4 @@
-namespace PELSARIA_Installer.Properties {
+namespace WindowsFormsApplication1.Properties {
     
     
     /// <summary>
@@ -28,7 +28,7 @@ namespace PELSARIA_Installer.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PELSARIA_Installer.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("WindowsFormsApplication1.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -185,6 +185,16 @@ namespace PELSARIA_Installer.Properties {
         internal static System.Drawing.Bitmap Interface_004 {
             get {
                 object obj = ResourceManager.GetObject("Interface_004", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        internal static System.Drawing.Bitmap Scan_waiting {
+            get {
+                object obj = ResourceManager.GetObject("Scan_waiting", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
