@@ -36,11 +36,14 @@ static class Ui
     /// <summary>Picks the answer to a modal window: a message box by its text, another dialog by itself.</summary>
     public static Func<Form, string, DialogResult> Answer;
     static Timer timer;
+    static bool watchAll;
     static HashSet<Form> busy = new HashSet<Form>();
 
-    public static void Watch(Func<Form, string, DialogResult> answer = null)
+    /// <summary>Answers modal windows, and with everyForm set the program's main windows too.</summary>
+    public static void Watch(Func<Form, string, DialogResult> answer = null, bool everyForm = false)
     {
         Messages.Clear();
+        watchAll = everyForm;
         Answer = answer ?? ((f, text) => DialogResult.OK);
         if (timer != null) return;
         timer = new Timer { Interval = 50 };
@@ -49,7 +52,7 @@ static class Ui
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 // An answer may open a box of its own; the form it is busy with is left alone.
-                if (!f.Visible || !f.Modal || busy.Contains(f)) continue;
+                if (!f.Visible || !f.IsHandleCreated || !(f.Modal || watchAll) || busy.Contains(f)) continue;
                 busy.Add(f);
                 // Answered outside the tick, so a box the answer opens gets its ticks too.
                 f.BeginInvoke((MethodInvoker)(() =>

@@ -857,8 +857,6 @@ namespace WindowsFormsApplication1
                 temp1 = temp1 + (mychar);
             }
 
-            temp1 = temp1 + mychar;
-
             richTextBox3.AppendText("    System Version: " + PrinterName_SystemVer.Substring(1, 4) + "\r\n");
 
             // Firmware of the first two listed models is refused when the value is at or below
