@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using WindowsFormsApplication1;
@@ -33,7 +34,7 @@ public class PrinterRunTests : IDisposable
         printer.WaitForExit(5000);
     }
 
-    static void Until(Func<bool> done, int seconds)
+    static void Until(Func<bool> done, double seconds)
     {
         var sw = Stopwatch.StartNew();
         while (!done() && sw.Elapsed.TotalSeconds < seconds)
@@ -45,6 +46,13 @@ public class PrinterRunTests : IDisposable
 
     static AutoTest GuestRun(string link, params string[] items)
     {
+        AutoTest form = GuestStart(link, items);
+        Until(() => Ui.Get<Button>(form, "Start_Test").Enabled, 60);
+        return form;
+    }
+
+    static AutoTest GuestStart(string link, params string[] items)
+    {
         File.Delete(Path.Combine(Application.StartupPath, "Config.ini"));
         foreach (string key in new[] { "Version_Checksum_Check", "DipSwitch_Check", "Button_Check", "Sensor_Check", "LED_Check", "AD_Check",
                                        "SD_Card_Format_Check", "RTC_Check", "Uart_Check", "SerialNumber_Check", "Print_Test_Check" })
@@ -54,7 +62,6 @@ public class PrinterRunTests : IDisposable
         Ui.Watch();
         Ui.Get<ComboBox>(form, "RS232_comboBox").Text = link;
         Ui.Call(form, "Start_Test_Click", null, EventArgs.Empty);
-        Until(() => Ui.Get<Button>(form, "Start_Test").Enabled, 60);
         return form;
     }
 
@@ -83,6 +90,26 @@ public class PrinterRunTests : IDisposable
     }
 
     [Fact]
+    public void Skip_passes_over_a_waiting_step_as_a_warning()
+    {
+        using (var form = GuestStart(link, "DipSwitch_Check"))
+        {
+            var start = Ui.Get<Button>(form, "Start_Test");
+            var rows = Ui.Get<DataGridView>(form, "dataGridView1").Rows;
+            // DIP 1 is never switched on at the printer, so each DIP step waits until skipped.
+            Until(() => rows.Count > 0 && (string)rows[rows.Count - 1].Cells[0].Value == AutoTest.Check_DIP1_ON_others_OFF, 20);
+            for (int i = 0; i < 40 && !start.Enabled; i++)
+            {
+                Ui.Get<Button>(form, "Skip_button").PerformClick();
+                Until(() => start.Enabled, 0.5);
+            }
+            Assert.Equal(AutoTest.Result_NG, Ui.Get<Label>(form, "TestResult_label").Text);
+            Assert.Equal("3", Ui.Get<Label>(form, "Warning_Cnt_label").Text);
+            Assert.Equal("0", Ui.Get<Label>(form, "Error_Cnt_label").Text);
+        }
+    }
+
+    [Fact]
     public void Serial_number_is_written_and_read_back()
     {
         var form = new Serial_Number(link);
@@ -99,5 +126,51 @@ public class PrinterRunTests : IDisposable
         Until(() => read.Text.Length > 0, 20);
         Assert.True("AB0123456789" == read.Text, said.ToString());
         form.Close();
+    }
+
+    [DllImport("libc")] static extern int posix_openpt(int flags);
+    [DllImport("libc")] static extern int grantpt(int fd);
+    [DllImport("libc")] static extern int unlockpt(int fd);
+    [DllImport("libc")] static extern IntPtr ptsname(int fd);
+    [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr count);
+    [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr count);
+
+    // 03 cmd 26 payload xor; a wrong checksum or a byte short on request.
+    static byte[] Reply(byte cmd, int length, bool goodChecksum)
+    {
+        var r = new byte[30];
+        r[0] = 0x03; r[1] = cmd; r[2] = 26;
+        for (int i = 0; i < 29; i++) r[29] ^= r[i];
+        if (!goodChecksum) r[29] ^= 0xFF;
+        Array.Resize(ref r, length);
+        return r;
+    }
+
+    [Fact]
+    public void A_reply_counts_only_with_its_full_length_and_right_checksum()
+    {
+        // The test plays the printer's side of a pty itself, to send replies the stand-in never would,
+        // to AutoTest's own receive loop.
+        int master = posix_openpt(2 | 0x100);
+        grantpt(master);
+        unlockpt(master);
+        using (var form = new AutoTest())
+        {
+            var port = Ui.Get<System.IO.Ports.SerialPort>(form, "serialPort1");
+            port.PortName = Marshal.PtrToStringAnsi(ptsname(master));
+            port.Open();
+            var receive = new Thread(() => Ui.Call(form, "RS232RxFun")) { IsBackground = true };
+            receive.Start();
+            foreach (byte[] reply in new[] { Reply(0x11, 30, false), Reply(0x11, 29, true), Reply(0x11, 30, true) })
+            {
+                Ui.Set(form, "RS232_RX_Cnt", 0); // as each send does
+                Ui.Set(form, "Respond_Finish", false);
+                write(master, reply, (IntPtr)reply.Length);
+                Until(() => Ui.Get<bool>(form, "Respond_Finish"), 0.5);
+                Assert.Equal(reply.Length == 30 && reply[29] == Reply(0x11, 30, true)[29], Ui.Get<bool>(form, "Respond_Finish"));
+            }
+            receive.Abort();
+            port.Close();
+        }
     }
 }

@@ -55,6 +55,7 @@ static class Printer
     static int buttons;              // 0x04 B1, 0x08 B2, 0x10 coin/panel, 0x20 note, 0x40 payout
     static bool sdIn = true, sdFormats = true, paper = true, headClosed = true, rollRemoved, uart1 = true, uart6 = true;
     static int ad1 = 120, ad2 = 100, paperOutSensor;
+    static bool powered = true;      // off: the printer hears nothing and answers nothing
     static int roller = 2, cutterError, temperatureError, drag;
 
     static int Main(string[] args)
@@ -129,6 +130,7 @@ static class Printer
         "sd in|out, sd format ok|fail, paper in|out, head open|closed, roll in|out",
         "uart ok|fail (fixture), ad A1 A2, paperout N",
         "print ok|roller|cutter|temperature|drag",
+        "off, on             power the printer off (no answers) and on again",
         "state, unplug, quit" });
 
     static bool Command(string[] w)
@@ -157,6 +159,8 @@ static class Printer
                     string.Join(",", Enumerable.Range(1, 7).Where(i => dipOn[i - 1])), buttons, sdIn, sdFormats, paper, headClosed, rollRemoved,
                     uart1, Encoding.ASCII.GetString(serial), string.Join(",", pins.Select(p => p.Key + "=" + p.Value)));
                 break;
+            case "off": powered = false; break;
+            case "on": powered = true; break;
             case "unplug": Unplug(); break;
             case "quit": return false;
             default: Console.WriteLine("? " + w[0] + " (type help)"); break;
@@ -170,6 +174,7 @@ static class Printer
         var frame = new List<byte>();
         while (read(master, buf, (IntPtr)1) == 1)
         {
+            if (!powered) continue;
             frame.Add(buf[0]);
             byte[] reply = null;
             if (frame[0] == 0x1B)
