@@ -10,31 +10,21 @@ using Xunit;
 // AutoTest and Serial_Number talking to the printer stand-in over the virtual serial cable.
 public class PrinterRunTests : IDisposable
 {
-    static string Root = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "..", "..", ".."));
     string link = Path.Combine(Path.GetTempPath(), "printer-" + Guid.NewGuid().ToString("N"), "COM3");
+    System.Text.StringBuilder said = new System.Text.StringBuilder();
     Process printer;
 
     public PrinterRunTests()
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(link));
-        printer = Process.Start(new ProcessStartInfo("mono", Path.Combine(Root, "stubs/Printer/bin/Debug/net48/Printer.exe") + " --link " + link)
-        {
-            UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
-        });
-        printer.OutputDataReceived += (s, e) => { lock (said) said.AppendLine(e.Data); };
-        printer.BeginOutputReadLine();
-        for (int i = 0; i < 500 && !File.Exists(link); i++) Thread.Sleep(20);
+        printer = Ui.StartPrinter(link, "", said);
     }
-
-    System.Text.StringBuilder said = new System.Text.StringBuilder();
 
     public void Dispose()
     {
-        if (!printer.HasExited) printer.StandardInput.WriteLine("quit");
-        printer.WaitForExit(5000);
+        Ui.Stop(printer);
     }
 
-    static void Until(Func<bool> done, double seconds)
+    internal static void Until(Func<bool> done, double seconds)
     {
         var sw = Stopwatch.StartNew();
         while (!done() && sw.Elapsed.TotalSeconds < seconds)
@@ -125,6 +115,7 @@ public class PrinterRunTests : IDisposable
         Ui.Get<Button>(form, "SerialNum_Read").PerformClick();
         Until(() => read.Text.Length > 0, 20);
         Assert.True("AB0123456789" == read.Text, said.ToString());
+        Until(() => !Ui.Get<System.IO.Ports.SerialPort>(form, "serialPort1").IsOpen, 10);
         form.Close();
     }
 

@@ -72,6 +72,28 @@ static class Ui
         timer.Start();
     }
 
+    /// <summary>Starts the printer stand-in on a pty linked at link; what it prints goes to said.</summary>
+    public static System.Diagnostics.Process StartPrinter(string link, string settings, System.Text.StringBuilder said)
+    {
+        string root = System.IO.Path.GetFullPath(System.IO.Path.Combine(Application.StartupPath, "..", "..", "..", ".."));
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(link));
+        var printer = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+            System.IO.Path.Combine(root, "stubs/Printer/bin/Debug/net48/Printer.exe") + " --link " + link + " " + settings)
+        {
+            UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true
+        });
+        printer.OutputDataReceived += (s, e) => { lock (said) said.AppendLine(e.Data); };
+        printer.BeginOutputReadLine();
+        for (int i = 0; i < 500 && !System.IO.File.Exists(link); i++) System.Threading.Thread.Sleep(20);
+        return printer;
+    }
+
+    public static void Stop(System.Diagnostics.Process printer)
+    {
+        if (!printer.HasExited) printer.StandardInput.WriteLine("quit");
+        printer.WaitForExit(5000);
+    }
+
     static IEnumerable<Button> Buttons(Control c)
     {
         foreach (Control child in c.Controls)

@@ -4,7 +4,8 @@
 // state of its own that the person at its console changes with typed commands (see "help").
 // Programs open the link as their serial port with libptyshim.so preloaded (LD_PRELOAD).
 // With --usb it also stands for the printer plugged in by USB: while it runs, the registry key
-// that the printer's Windows driver makes names the link as the virtual COM port.
+// that the printer's Windows driver makes names the link as the virtual COM port, and the WMI
+// stand-in's store (WMI_STORE, else wmi-store.txt in the current folder) lists that port.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -106,8 +107,14 @@ static class Printer
         return 0;
     }
 
+    static string WmiStore { get { return Environment.GetEnvironmentVariable("WMI_STORE") ?? "wmi-store.txt"; } }
+
+    static string usbPort;
+
     static void PlugIn(string port)
     {
+        usbPort = port;
+        File.AppendAllText(WmiStore, "Win32_SerialPort\tName=ICT SP Virtual COM Port (" + port + ")\tDeviceID=" + port + "\n");
         using (RegistryKey key = Registry.LocalMachine.CreateSubKey(UsbKey))
         {
             key.SetValue("FriendlyName", "ICT SP Virtual COM Port (" + port + ")");
@@ -121,6 +128,8 @@ static class Printer
     static void Unplug()
     {
         Registry.LocalMachine.DeleteSubKeyTree(UsbKey, false);
+        if (File.Exists(WmiStore))
+            File.WriteAllLines(WmiStore, File.ReadAllLines(WmiStore).Where(l => !(l.StartsWith("Win32_SerialPort\t") && l.Contains("(" + usbPort + ")"))).ToArray());
         Console.WriteLine("unplugged");
     }
 
