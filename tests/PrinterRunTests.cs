@@ -24,7 +24,7 @@ public class PrinterRunTests : IDisposable
         Ui.Stop(printer);
     }
 
-    internal static void Until(Func<bool> done, double seconds)
+    static void Until(Func<bool> done, double seconds)
     {
         var sw = Stopwatch.StartNew();
         while (!done() && sw.Elapsed.TotalSeconds < seconds)
@@ -123,7 +123,6 @@ public class PrinterRunTests : IDisposable
     [DllImport("libc")] static extern int grantpt(int fd);
     [DllImport("libc")] static extern int unlockpt(int fd);
     [DllImport("libc")] static extern IntPtr ptsname(int fd);
-    [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr count);
     [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr count);
 
     // 03 cmd 26 payload xor; a wrong checksum or a byte short on request.
