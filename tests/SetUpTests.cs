@@ -164,6 +164,23 @@ public class SetUpTests
         Assert.Equal("115200,n,8,1,x", Registry.LocalMachine.OpenSubKey(PortsKey).GetValue("COM5:"));
     }
 
+    // COM mode's scan: a port without a device times out at each rate, then the printer answers at its own.
+    [Fact]
+    public void COM_scan_sets_the_rate_the_printer_answers_at_after_a_port_without_device()
+    {
+        Store(Printer, "Win32_SerialPort\tName=Communications Port (COM1)\tDeviceID=COM1",
+            "Win32_SerialPort\tName=Communications Port (COM3)\tDeviceID=COM3", Win10Os);
+        Registry.LocalMachine.CreateSubKey(PortsKey).Dispose();
+        string dir = Path.Combine(Path.GetTempPath(), "com-" + Guid.NewGuid().ToString("N")), cwd = Environment.CurrentDirectory;
+        var said = new System.Text.StringBuilder();
+        var printer = Ui.StartPrinter(Path.Combine(dir, "COM3"), "--baud 38400", said);
+        Environment.CurrentDirectory = dir; // the code opens its ports by name
+        try { Assert.Equal(0, Main("Next_button", f => { }, "ShortCut", "COM")); }
+        finally { Environment.CurrentDirectory = cwd; Ui.Stop(printer); }
+        Assert.True(Ui.Messages.Any(m => m.Contains("Printer Port setting is OK")), string.Join("|", Ui.Messages) + said);
+        Assert.Equal("38400,n,8,1,x", Registry.LocalMachine.OpenSubKey(PortsKey).GetValue("COM3:"));
+    }
+
     // A 27-byte identification reply with the given model and system version, as ShowRX reads it.
     static void Identified(string model, string systemVersion, Action<Form1> check)
     {
@@ -182,8 +199,7 @@ public class SetUpTests
         form.Dispose();
     }
 
-    // COM mode's end, through ShowRX as the scan calls it on a reply; the scan itself is left to the
-    // manual run in the README, as its threads outlive the window and would outlive a test.
+    // COM mode's end, through ShowRX as the scan calls it on a reply.
     [Fact]
     public void The_identification_sets_the_port_or_is_refused_for_unknown_models_and_old_firmware()
     {

@@ -476,9 +476,9 @@ namespace WindowsFormsApplication1
                         myNewThread = new Thread(() => MyMethod());
 
                         myNewThread.Priority = ThreadPriority.Highest;
-                        myNewThread.Start();
                         sw.Reset();
                         sw.Start();
+                        myNewThread.Start();
                     }
                 }
 
@@ -1016,9 +1016,9 @@ namespace WindowsFormsApplication1
                             myNewThread = new Thread(() => MyMethod());
 
                             myNewThread.Priority = ThreadPriority.Highest;
-                            myNewThread.Start();
                             sw.Reset();
                             sw.Start();
+                            myNewThread.Start();
                         }
                     }
                     return;
@@ -1035,9 +1035,9 @@ namespace WindowsFormsApplication1
                     myNewThread = new Thread(() => MyMethod());
 
                     myNewThread.Priority = ThreadPriority.Highest;
-                    myNewThread.Start();
                     sw.Reset();
                     sw.Start();
+                    myNewThread.Start();
                 }
             }
         }
@@ -1146,9 +1146,9 @@ namespace WindowsFormsApplication1
                     myNewThread = new Thread(() => MyMethod());
 
                     myNewThread.Priority = ThreadPriority.Highest;
-                    myNewThread.Start();
                     sw.Reset();
                     sw.Start();
+                    myNewThread.Start();
                 }
             }
             else
@@ -1882,9 +1882,9 @@ namespace WindowsFormsApplication1
                     myNewThread = new Thread(() => MyMethod());
 
                     myNewThread.Priority = ThreadPriority.Highest;
-                    myNewThread.Start();
                     sw.Reset();
                     sw.Start();
+                    myNewThread.Start();
                 }
             }
 
