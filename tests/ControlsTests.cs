@@ -50,7 +50,12 @@ public class ControlsTests
                 ((dynamic)p).LocationX_Gap = 5;
                 Assert.Equal(new Point(0, 3), a.Location);
                 Assert.Equal(new Point(35, 3), b.Location);
-                Assert.Equal(new Size(30 + 5 + 40 + 5 + 10, 25 + 10), p.Size);
+                // The children sit below the top gap, and the panel ends below them.
+                Assert.Equal(new Size(30 + 5 + 40 + 5 + 10, 3 + 25 + 10), p.Size);
+                // A Tag that is no number sorts as 0 and breaks no layout.
+                a.Tag = "first";
+                ((dynamic)p).LocationX_Gap = 5;
+                Assert.Equal(new Point(35, 3), b.Location);
             }
         }
     }
@@ -68,7 +73,10 @@ public class ControlsTests
             p.LocationY_Gap = 4;
             Assert.Equal(new Point(2, 0), a.Location);
             Assert.Equal(new Point(2, 24), b.Location);
-            Assert.Equal(new Size(40 + 10, 20 + 4 + 25 + 4 + 10), p.Size);
+            Assert.Equal(new Size(2 + 40 + 10, 20 + 4 + 25 + 4 + 10), p.Size);
+            a.Tag = "first";
+            p.LocationY_Gap = 4;
+            Assert.Equal(new Point(2, 24), b.Location);
         }
     }
 
@@ -88,6 +96,9 @@ public class ControlsTests
                 Assert.Equal(new Point(4, caption.Height + 2), hidden.Location);
                 Assert.Equal(new Point(4, caption.Height + 2 + 10), b.Location);
                 Assert.Equal(new Size(120 + 4 + 5, caption.Height + 2 + 40 + 5), g.Size);
+                hidden.Tag = "first";
+                ((dynamic)g).LocationX_Gap = 4;
+                Assert.Equal(new Point(4, caption.Height + 2 + 10), b.Location);
             }
         }
     }

@@ -125,11 +125,10 @@ namespace CustomControl
             {
                 ControlIndexTagList[i, 0] = i;
 
-                // A missing Tag is written back as "0". Any other Tag must parse as an int, or
-                // int.Parse throws.
+                // A missing Tag is written back as "0". A Tag that is not an int sorts as 0 too.
                 if (Controls[i].Tag == null)
                     Controls[i].Tag = "0";
-                ControlIndexTagList[i, 1] = int.Parse(Controls[i].Tag.ToString());
+                int.TryParse(Controls[i].Tag.ToString(), out ControlIndexTagList[i, 1]);
             }
 
             for (int i = 0; i < Controls.Count; i++)
@@ -156,10 +155,10 @@ namespace CustomControl
                     Controls[ControlIndexTagList[i, 0]].Location = new System.Drawing.Point(locationX, locationY);
                     locationX += Controls[ControlIndexTagList[i, 0]].Size.Width + LocationX_Gap;
 
-                    // Height is the larger of LocationY_Gap and the tallest child, not their sum.
-                    if (Controls[ControlIndexTagList[i, 0]].Size.Height > revisedSize.Height)
+                    // Height is LocationY_Gap plus the tallest child, where the children end.
+                    if (LocationY_Gap + Controls[ControlIndexTagList[i, 0]].Size.Height > revisedSize.Height)
                     {
-                        revisedSize.Height = Controls[ControlIndexTagList[i, 0]].Size.Height;
+                        revisedSize.Height = LocationY_Gap + Controls[ControlIndexTagList[i, 0]].Size.Height;
                     }
 
                     revisedSize.Width = locationX;

@@ -113,11 +113,10 @@ namespace CustomControl
             {
                 ControlIndexTagList[i, 0] = i;
 
-                // A missing Tag is written back as "0". Any other Tag must parse as an int, or
-                // int.Parse throws.
+                // A missing Tag is written back as "0". A Tag that is not an int sorts as 0 too.
                 if (Controls[i].Tag == null)
                     Controls[i].Tag = "0";
-                ControlIndexTagList[i, 1] = int.Parse(Controls[i].Tag.ToString());
+                int.TryParse(Controls[i].Tag.ToString(), out ControlIndexTagList[i, 1]);
             }
 
             for (int i = 0; i < Controls.Count; i++)

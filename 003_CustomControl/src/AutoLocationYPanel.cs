@@ -124,11 +124,10 @@ namespace CustomControl
             {
                 ControlIndexTagList[i, 0] = i;
 
-                // A missing Tag is written back as "0". Any other Tag must parse as an int, or
-                // int.Parse throws.
+                // A missing Tag is written back as "0". A Tag that is not an int sorts as 0 too.
                 if (Controls[i].Tag == null)
                     Controls[i].Tag = "0";
-                ControlIndexTagList[i, 1] = int.Parse(Controls[i].Tag.ToString());
+                int.TryParse(Controls[i].Tag.ToString(), out ControlIndexTagList[i, 1]);
             }
 
             for (int i = 0; i < Controls.Count; i++)
@@ -155,10 +154,10 @@ namespace CustomControl
                     Controls[ControlIndexTagList[i, 0]].Location = new System.Drawing.Point(locationX, locationY);
                     locationY += Controls[ControlIndexTagList[i, 0]].Size.Height + LocationY_Gap;
 
-                    // Width is the larger of LocationX_Gap and the widest child, not their sum.
-                    if (Controls[ControlIndexTagList[i, 0]].Size.Width > revisedSize.Width)
+                    // Width is LocationX_Gap plus the widest child, where the children end.
+                    if (LocationX_Gap + Controls[ControlIndexTagList[i, 0]].Size.Width > revisedSize.Width)
                     {
-                        revisedSize.Width = Controls[ControlIndexTagList[i, 0]].Size.Width;
+                        revisedSize.Width = LocationX_Gap + Controls[ControlIndexTagList[i, 0]].Size.Width;
                     }
 
                     revisedSize.Height = locationY;

@@ -131,6 +131,7 @@ namespace CustomControl
                 e.Graphics.DrawString
                 (Items[itemIndex].ToString(), font, brush,
                      new Rectangle(e.Bounds.Height + e.Bounds.X, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height), StringFormat.GenericDefault);
+                brush.Dispose();
             }
             catch
             {

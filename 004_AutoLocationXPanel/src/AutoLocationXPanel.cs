@@ -134,9 +134,9 @@ namespace AutoLocationXPanel
                 if (Controls[j].Tag == null)
                     Controls[j].Tag = "0";
 
-                // Tag must hold an integer string; a non-numeric Tag makes Int32.Parse throw. A
-                // null Tag is first written as "0", so untagged controls sort with order 0.
-                arry[j, 1] = Int32.Parse(Controls[j].Tag.ToString());
+                // A non-numeric Tag sorts with order 0. A null Tag is first written as "0", so
+                // untagged controls sort with order 0 too.
+                Int32.TryParse(Controls[j].Tag.ToString(), out arry[j, 1]);
             }
 
             #region 先將控制項排序
@@ -169,8 +169,8 @@ namespace AutoLocationXPanel
                     // 50 and 30 with gap 5 place them at x 0 and 55, giving nextX 90.
                     nextX += Controls[arry[i, 0]].Size.Width + LocationX_Gap;
                     //改變下一層的高度
-                    if (Controls[arry[i, 0]].Size.Height > nextSzie.Height)
-                        nextSzie.Height = Controls[arry[i, 0]].Size.Height;
+                    if (LocationY_Gap + Controls[arry[i, 0]].Size.Height > nextSzie.Height)
+                        nextSzie.Height = LocationY_Gap + Controls[arry[i, 0]].Size.Height;
                     //改長下一層的長度
                     nextSzie.Width = nextX;
                 }

@@ -92,7 +92,7 @@ namespace AutoLocationYGroupBox
             //把文字所占的宽度和高度代入
             int myLocationY = mySize.Height + 2;
             // Each row holds a child's index in Controls and its tag parsed as an integer; a tag
-            // that is not an integer makes int.Parse throw.
+            // that is not an integer sorts as 0.
             int[,] array = new int[Controls.Count, 2];
             for (int i = 0; i < Controls.Count; i++)
             {
@@ -100,7 +100,7 @@ namespace AutoLocationYGroupBox
                 // An untagged child is given tag "0", so it sorts with order 0 and keeps that tag
                 // afterwards.
                 if (Controls[i].Tag == null) Controls[i].Tag = "0";
-                array[i, 1] = int.Parse(Controls[i].Tag.ToString());
+                int.TryParse(Controls[i].Tag.ToString(), out array[i, 1]);
             }
             // Swap sort by tag value, ascending. For tags 3, 1, 2 the placement order becomes 1,
             // 2, 3.
