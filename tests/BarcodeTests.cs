@@ -76,6 +76,11 @@ public class BarcodeTests
         Bitmap b = code.DrawCode39Bitmap(false, "CODE39", 1f, 900, 120, 96f, true);
         Assert.Equal("W", code.CheckDigit);
         Assert.True(Span(b) > Span(a));
+        // A character with no bars counts nothing in the check either.
+        code.DrawCode39Bitmap(false, "CODe39", 1f, 900, 120, 96f, true);
+        Assert.Equal("I", code.CheckDigit);
+        code.DrawCode39Bitmap(false, "barcode", 1f, 900, 120, 96f, true);
+        Assert.Equal("0", code.CheckDigit);
     }
 
     static int Span(Bitmap bm)

@@ -20,6 +20,10 @@ namespace Product_Name_Edit
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                imglist.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -201,7 +201,7 @@ namespace Code39Barcode
 			// value is encoded whole, with no length or character check.
 			Bitmap bm = new Bitmap(width, height);
 			Graphics g = Graphics.FromImage(bm);
-			g.FillRectangle(new SolidBrush(SystemColors.Window), new Rectangle(0, 0, width, height));
+			g.FillRectangle(SystemBrushes.Window, new Rectangle(0, 0, width, height));
 
 			Code = value;
 			IsDisplayLabel = isDisplay;
@@ -291,6 +291,8 @@ namespace Code39Barcode
 				float yy = y0 + (fBarHeight - fTextHeight) + 1 * fLineWidth;
 				g.DrawString(_sString, myFont, brush, new PointF(x, yy));
 			}
+			brush.Dispose();
+			myFont.Dispose();
 			g.Restore(gs);
 		}
 
@@ -321,8 +323,9 @@ namespace Code39Barcode
 
 			for (int i = 0; i < sData.Length; i++)
 			{
-				// For "AB": 10 + 11 = 21, and 21 % 43 = 21 selects 'L'.
-				iSum += _checkTable.IndexOf(sData[i]);
+				// For "AB": 10 + 11 = 21, and 21 % 43 = 21 selects 'L'. A character outside the
+				// table adds nothing, as it adds no bars.
+				iSum += Math.Max(0, _checkTable.IndexOf(sData[i]));
 			}
 
 			int iCheckSum = iSum % 43;

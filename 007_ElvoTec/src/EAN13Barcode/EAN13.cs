@@ -138,7 +138,7 @@ namespace EAN13Barcode
 		{
 			Bitmap bm = new Bitmap(width, height);
 			Graphics g = Graphics.FromImage(bm);
-			g.FillRectangle(new SolidBrush(SystemColors.Window), new Rectangle(0, 0, width, height));
+			g.FillRectangle(SystemBrushes.Window, new Rectangle(0, 0, width, height));
 
 			// value needs at least 12 characters or Substring throws. It is split 1 + 2 + 4 + 5,
 			// and anything past the twelfth character is ignored.
@@ -225,6 +225,8 @@ namespace EAN13Barcode
 				x += g.MeasureString(CountryCode + CompanyNumber, myFont).Width + 4 * fLineWidth;
 				g.DrawString(ItemReference + CheckDigit, myFont, brush, new PointF(x, yy));
 			}
+			brush.Dispose();
+			myFont.Dispose();
 			g.Restore(gs);
 		}
 

@@ -130,7 +130,7 @@ namespace EAN8Barcode
 		{
 			Bitmap bm = new Bitmap(width, height);
 			Graphics g = Graphics.FromImage(bm);
-			g.FillRectangle(new SolidBrush(SystemColors.Window), new Rectangle(0, 0, width, height));
+			g.FillRectangle(SystemBrushes.Window, new Rectangle(0, 0, width, height));
 
 			// value needs at least 7 characters or Substring throws. Characters past the seventh
 			// are ignored. Digits 1–3 become CountryCode and 4–7 become ItemReference.
@@ -221,6 +221,8 @@ namespace EAN8Barcode
 				x += g.MeasureString(CountryCode + ItemReference.Substring(0, 1), myFont).Width + 3 * fLineWidth;
 				g.DrawString(ItemReference.Substring(1, ItemReference.Length - 1) + CheckDigit, myFont, brush, new PointF(x, yy));
 			}
+			brush.Dispose();
+			myFont.Dispose();
 			g.Restore(gs);
 		}
 

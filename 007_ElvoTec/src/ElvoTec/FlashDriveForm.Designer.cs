@@ -10,6 +10,10 @@ namespace ElvoTec
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                imglist.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -46,7 +46,7 @@ namespace ITF25Barcode
             Graphics g = Graphics.FromImage(MyBitmap);
 
             //1. Always clear everything and set to white first
-            g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, width, height));
+            g.FillRectangle(Brushes.White, new Rectangle(0, 0, width, height));
 
 
             //2. Important!  The value must be an even length!  This function only paint graphic
@@ -171,6 +171,8 @@ namespace ITF25Barcode
                              new PointF(x, y));
 
             }
+            Brush.Dispose();
+            drawFont.Dispose();
 
             /// Reset the graphics state so that the caller gets back
             /// what they sent in, intact
