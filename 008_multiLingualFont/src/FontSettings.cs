@@ -47,7 +47,10 @@ namespace multiLingualFont
                 RegistryKey fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
 
                 if (fontsHotkeys != null)
+                {
                     FontArguments = fontsHotkeys.GetValue("FontName").ToString() + "," + fontsHotkeys.GetValue("FontStyle").ToString() + "," + fontsHotkeys.GetValue("FontSize").ToString();
+                    fontsHotkeys.Close();
+                }
             }
             catch
             {
@@ -79,6 +82,7 @@ namespace multiLingualFont
                     FontSize = float.Parse(fontsHotkeys.GetValue("FontSize").ToString());
 
                     font = new Font(FontName, FontSize, FontStyle);
+                    fontsHotkeys.Close();
                 }
             }
             catch
@@ -106,14 +110,16 @@ namespace multiLingualFont
                 fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsFoder1, true);
                 if (!fontsHotkeys.GetSubKeyNames().Contains(fontsFoder2))
                 {
-                    fontsHotkeys.CreateSubKey(fontsFoder2);
+                    fontsHotkeys.CreateSubKey(fontsFoder2).Close();
                 }
+                fontsHotkeys.Close();
 
                 fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsFoder1 + "\\" + fontsFoder2, true);
                 if (!fontsHotkeys.GetSubKeyNames().Contains(fontsFoder3))
                 {
-                    fontsHotkeys.CreateSubKey(fontsFoder3);
+                    fontsHotkeys.CreateSubKey(fontsFoder3).Close();
                 }
+                fontsHotkeys.Close();
                 #endregion
                 fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
             }
@@ -138,6 +144,7 @@ namespace multiLingualFont
             // Stored as a double, while OK_button_Click stores a float; getHotKeyFont reads either
             // back through ToString.
             fontsHotkeys.SetValue("FontSize", 10d); //字號大小
+            fontsHotkeys.Close();
 
             FontName = fontFamily.Name;
             FontSize = 10f;
@@ -243,6 +250,7 @@ namespace multiLingualFont
                 fontsHotkeys.SetValue("FontName", FontName); //字型
                 fontsHotkeys.SetValue("FontStyle", FontStyle.ToString()); //字體樣式
                 fontsHotkeys.SetValue("FontSize", FontSize); //字號大小
+                fontsHotkeys.Close();
             }
             #endregion
 
