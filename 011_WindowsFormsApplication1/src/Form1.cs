@@ -929,48 +929,51 @@ namespace WindowsFormsApplication1
         {
             while (true)
             {
-                if (serialPort1 != null)
+                try
                 {
-                    if (serialPort1.IsOpen == false) break;
-                    if (serialPort1.BytesToRead > 0)
+                    if (serialPort1 != null)
                     {
-                        byte rxByte = (byte)serialPort1.ReadByte();
-                        if (RS232_RX_Cnt < tmpbyte.Length)
+                        if (serialPort1.IsOpen == false) break;
+                        if (serialPort1.BytesToRead > 0)
                         {
-                            tmpbyte[RS232_RX_Cnt] = rxByte;
-                            RS232_RX_Cnt++;
-                        }
-                        // The header and length are checked each time the input drains. A reply
-                        // that arrives in pieces drains more than once, and the length test fails
-                        // until the whole count is in, so a partial reply is never passed on.
-                        if ((serialPort1.BytesToRead == 0))
-                        {
-                            ProtocalTestEnable = false;
-                            if (tmpbyte[0] == 0x00)
+                            byte rxByte = (byte)serialPort1.ReadByte();
+                            if (RS232_RX_Cnt < tmpbyte.Length)
                             {
-                                if (tmpbyte[1] == 0x7f)
+                                tmpbyte[RS232_RX_Cnt] = rxByte;
+                                RS232_RX_Cnt++;
+                            }
+                            // The header and length are checked each time the input drains. A reply
+                            // that arrives in pieces drains more than once, and the length test fails
+                            // until the whole count is in, so a partial reply is never passed on.
+                            if ((serialPort1.BytesToRead == 0))
+                            {
+                                ProtocalTestEnable = false;
+                                if (tmpbyte[0] == 0x00)
                                 {
-                                    if (tmpbyte[2] == 0x80)
+                                    if (tmpbyte[1] == 0x7f)
                                     {
-                                        if (tmpbyte[3] == 0xff)
+                                        if (tmpbyte[2] == 0x80)
                                         {
-                                            // The reply starts 00 7F 80 FF, and byte 4 must equal
-                                            // the byte count minus the 5-byte header and 2
-                                            // trailing bytes. For a 27-byte reply, which ShowRX
-                                            // reads up to index 26, byte 4 must be 20 (27 - 5 -
-                                            // 2). RS232_RX_Cnt is unsigned, so with fewer than 7
-                                            // bytes the subtraction wraps and this test cannot
-                                            // pass.
-                                            if (tmpbyte[4] == (RS232_RX_Cnt - 5 - 2))
+                                            if (tmpbyte[3] == 0xff)
                                             {
-                                                TimeThreadStop = true;
-                                                sw.Stop();
+                                                // The reply starts 00 7F 80 FF, and byte 4 must equal
+                                                // the byte count minus the 5-byte header and 2
+                                                // trailing bytes. For a 27-byte reply, which ShowRX
+                                                // reads up to index 26, byte 4 must be 20 (27 - 5 -
+                                                // 2). RS232_RX_Cnt is unsigned, so with fewer than 7
+                                                // bytes the subtraction wraps and this test cannot
+                                                // pass.
+                                                if (tmpbyte[4] == (RS232_RX_Cnt - 5 - 2))
+                                                {
+                                                    TimeThreadStop = true;
+                                                    sw.Stop();
 
-                                                // Invoke is synchronous, so this thread waits while
-                                                // ShowRX runs on the UI thread, message boxes
-                                                // included. ShowRX can close the port, after which
-                                                // this loop sees IsOpen false and exits.
-                                                this.Invoke(new EventHandler(ShowRX));
+                                                    // Invoke is synchronous, so this thread waits while
+                                                    // ShowRX runs on the UI thread, message boxes
+                                                    // included. ShowRX can close the port, after which
+                                                    // this loop sees IsOpen false and exits.
+                                                    this.Invoke(new EventHandler(ShowRX));
+                                                }
                                             }
                                         }
                                     }
@@ -978,6 +981,16 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
+                }
+                // The UI thread can close the port between the IsOpen check and a read, which then
+                // throws one of these; the loop ends as it does when it sees the port closed.
+                catch (InvalidOperationException)
+                {
+                    break;
+                }
+                catch (System.IO.IOException)
+                {
+                    break;
                 }
             }
 
@@ -1685,6 +1698,7 @@ namespace WindowsFormsApplication1
                         string newValue = baudrate + @",n,8,1,x";
                         key.SetValue(portName, newValue);
                     }
+                    key.Close();
 
                 }
             }
@@ -1793,13 +1807,16 @@ namespace WindowsFormsApplication1
             RS232_refresh();
 
 
-            backgroundWorker1.RunWorkerAsync();
             backgroundWorker1.WorkerReportsProgress = true;
 
-            // Assign the event handler for the DoWork event.
+            // Assign the event handler for the DoWork event, once however often the button is
+            // clicked, and only then start the worker.
+            backgroundWorker1.DoWork -= new DoWorkEventHandler(backgroundWorker1_DoWork);
             backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
+            backgroundWorker1.ProgressChanged -= new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
             backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
             backgroundWorker1.WorkerSupportsCancellation = true;
+            backgroundWorker1.RunWorkerAsync();
 
             // ProgressChanged assigns the step number directly to Value, so Maximum must match the
             // 2000 steps in backgroundWorker1_DoWork.
@@ -2042,8 +2059,10 @@ namespace WindowsFormsApplication1
                 {
                     Marshal.Copy(portName.ToCharArray(), 0, pBuffer, portName.Length);
 
+                    // The call can succeed while the monitor refuses the port: status then holds
+                    // its error. A port that is already there (183) is the one wanted.
                     if (!XcvDataW(hPrinter, "AddPort", pBuffer,
-                                bufferSize, out responseBuffer, 0, out bytesReturned, out status))
+                                bufferSize, out responseBuffer, 0, out bytesReturned, out status) || (status != 0 && status != 183))
                     {
                         throw new Exception("Could not add port (error code " + status + ")!");
                     }
@@ -2107,8 +2126,9 @@ namespace WindowsFormsApplication1
                 try
                 {
                     // Call the function
+                    // As with AddPort, the monitor's refusal comes back in status.
                     if (!XcvDataW(hPrinter, "DeletePort", pBuffer,
-                                    bufferSize, out responseBuffer, 0, out bytesReturned, out status))
+                                    bufferSize, out responseBuffer, 0, out bytesReturned, out status) || status != 0)
                     {
                         int i;
                         for (i = 0; i < LPT_PortArray.Length; i++)
@@ -2116,7 +2136,7 @@ namespace WindowsFormsApplication1
                             if (SetPrinterPortNumber(SP1_Printer_Name, LPT_PortArray[i]))
                             {
                                 if (XcvDataW(hPrinter, "DeletePort", pBuffer,
-                                     bufferSize, out responseBuffer, 0, out bytesReturned, out status))
+                                     bufferSize, out responseBuffer, 0, out bytesReturned, out status) && status == 0)
                                 {
                                     break;
                                 }
@@ -2163,6 +2183,7 @@ namespace WindowsFormsApplication1
                             DeletePrinterPort(portName);
                         }
                     }
+                    key.Close();
                 }
             }
             catch (ManagementException ex)

@@ -71,7 +71,7 @@ namespace WindowsFormsApplication1
                         else
                         {
                             string strIM1 = "Interface mode is Wrong...\r\n";
-                            strIM1 = strIM1 + "args= " + args + "\r\n";
+                            strIM1 = strIM1 + "args= " + string.Join(" ", args) + "\r\n";
                             strIM1 = strIM1 + "Interface Mode= " + Program.Interface_Mode;
                             MessageBox.Show(strIM1, "Interface setting Fail",
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -79,7 +79,7 @@ namespace WindowsFormsApplication1
                     }
                     else if (args[0] == "ShortCut")
                     {
-                        Program.Interface_Mode = args[1];
+                        Program.Interface_Mode = args.Length > 1 ? args[1] : "";
                         if (Program.Interface_Mode == "USB")
                         {
                             // The mode is saved before the window opens, so a later run without
@@ -97,14 +97,14 @@ namespace WindowsFormsApplication1
                         {
                             string strIM2 = "Interface mode is Wrong...\r\n";
                             strIM2 = strIM2 + "args= " + args[0] + "\r\n";
-                            strIM2 = strIM2 + "Interface Mode= " + args[1];
+                            strIM2 = strIM2 + "Interface Mode= " + Program.Interface_Mode;
                             MessageBox.Show(strIM2, "Interface setting Fail",
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                     }
                     else if (args[0] == "Installer")
                     {
-                        Program.Interface_Mode = args[1];
+                        Program.Interface_Mode = args.Length > 1 ? args[1] : "";
                         if (Program.Interface_Mode == "USB")
                         {
                             WritePrivateProfileString("Connect Mode", "Mode", "USB", Ini_path);
@@ -126,7 +126,7 @@ namespace WindowsFormsApplication1
                         {
                             string strIM2 = "Interface mode is Wrong...\r\n";
                             strIM2 = strIM2 + "args= " + args[0] + "\r\n";
-                            strIM2 = strIM2 + "Interface Mode= " + args[1];
+                            strIM2 = strIM2 + "Interface Mode= " + Program.Interface_Mode;
                             MessageBox.Show(strIM2, "Interface setting Fail",
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }

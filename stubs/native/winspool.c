@@ -1,9 +1,10 @@
 /* Stand-in for Windows' spooler (winspool.drv) as the set-up program (011) calls it: OpenPrinter
  * on ",XcvMonitor Local Port", ClosePrinter, and XcvDataW with "AddPort" and "DeletePort". The
  * ports of the Local Port monitor are kept here, in this process: AddPort adds the name it is
- * given and fails on one already there; DeletePort (DeletePortData, first field the port name)
- * removes an existing one and fails on a missing one. Built as libwinspool.drv.so beside the
- * program, where Mono finds it for DllImport("winspool.drv"). */
+ * given and refuses one already there; DeletePort (DeletePortData, first field the port name)
+ * removes an existing one and refuses a missing one. As on Windows, XcvDataW returns FALSE only
+ * when the call cannot reach the monitor; the monitor's own refusal comes back in *status.
+ * Built as libwinspool.drv.so beside the program, where Mono finds it for DllImport("winspool.drv"). */
 #include <stdio.h>
 #include <string.h>
 
@@ -55,11 +56,11 @@ int XcvDataW(void *handle, const wchar16 *data_name, const void *input, unsigned
     if (handle != &monitor_handle || !input) { *status = ERROR_INVALID_PARAMETER; return 0; }
     at = find(name);
     if (is(data_name, "AddPort")) {
-        if (at >= 0 || port_count == MAX_PORTS) { *status = ERROR_ALREADY_EXISTS; return 0; }
+        if (at >= 0 || port_count == MAX_PORTS) { *status = ERROR_ALREADY_EXISTS; return 1; }
         for (k = 0; k < NAME_LEN - 1 && name[k]; k++) ports[port_count][k] = name[k];
         ports[port_count++][k] = 0;
     } else if (is(data_name, "DeletePort")) {
-        if (at < 0) { *status = ERROR_UNKNOWN_PORT; return 0; }
+        if (at < 0) { *status = ERROR_UNKNOWN_PORT; return 1; }
         memmove(ports[at], ports[at + 1], sizeof ports[0] * (port_count - at - 1));
         port_count--;
     } else {
