@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -68,6 +69,37 @@ public class PrinterRunTests : IDisposable
         }
     }
 
+    // A request the printer misses is sent again, and the reply to that one is what counts.
+    [Fact]
+    public void A_resent_request_is_judged_on_its_own_reply()
+    {
+        printer.StandardInput.WriteLine("off");
+        using (var form = GuestStart(link, "Version_Checksum_Check"))
+        {
+            Until(() => false, 1.5);
+            printer.StandardInput.WriteLine("on");
+            Until(() => Ui.Get<Button>(form, "Start_Test").Enabled, 60);
+            var rows = Ui.Get<DataGridView>(form, "dataGridView1").Rows;
+            Assert.Contains(rows.Cast<DataGridViewRow>(), r => ((string)r.Cells[0].Value).Contains("SP1V#_1300_0100_0000"));
+            Assert.Equal(AutoTest.Result_Success, Ui.Get<Label>(form, "TestResult_label").Text);
+        }
+    }
+
+    // The clock read gets no answer: the run times out on it and goes on with an error.
+    [Fact]
+    public void An_unanswered_clock_read_counts_as_an_error()
+    {
+        using (var form = GuestStart(link, "RTC_Check"))
+        {
+            Until(() => Ui.Get<Label>(form, "Message").Text.StartsWith(AutoTest.RTC_Wait), 20);
+            printer.StandardInput.WriteLine("off");
+            Until(() => Ui.Get<Button>(form, "Start_Test").Enabled, 60);
+            Assert.Equal(AutoTest.Result_NG, Ui.Get<Label>(form, "TestResult_label").Text);
+            Assert.Equal("1", Ui.Get<Label>(form, "Error_Cnt_label").Text);
+            Assert.Contains("Time out! Please check connection.", Ui.Messages);
+        }
+    }
+
     [Fact]
     public void A_run_where_the_printer_reports_a_failing_item_ends_NG()
     {
@@ -117,6 +149,16 @@ public class PrinterRunTests : IDisposable
         Assert.True("AB0123456789" == read.Text, said.ToString());
         Until(() => !Ui.Get<System.IO.Ports.SerialPort>(form, "serialPort1").IsOpen, 10);
         form.Close();
+
+        // Closed while a write still waits for the printer's reply: the write ends with the window.
+        printer.StandardInput.WriteLine("off");
+        form = new Serial_Number(link);
+        form.Show();
+        Ui.Get<TextBox>(form, "SerialNum_Write_textBox").Text = "AB0123456789";
+        Ui.Get<Button>(form, "SerialNum_Write").PerformClick();
+        form.Close();
+        Until(() => false, 1.5);
+        Assert.False(Ui.Get<Thread>(form, "SN_Write_Thread").IsAlive);
     }
 
     [DllImport("libc")] static extern int posix_openpt(int flags);

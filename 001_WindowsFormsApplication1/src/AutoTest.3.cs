@@ -46,6 +46,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Clear_InitialCode();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -82,6 +83,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Ask_Version();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -261,6 +263,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Clear_SP1_Machine_Type();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -298,6 +301,7 @@ namespace WindowsFormsApplication1
                                     retry_cnt++;
                                     if (Machine_Select_Combo == 10) Write_SP1_Machine_Type(SP1_VL_Machine_Code);
                                     else Write_SP1_Machine_Type(SP1_VLS_Machine_Code);
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -325,6 +329,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Read_SP1_Machine_Type();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -384,6 +389,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Ask_Boot_Ver();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -440,6 +446,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Read_InitialCode();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {
@@ -493,6 +500,7 @@ namespace WindowsFormsApplication1
                                     {
                                         timer1_cnt = 0;
                                         Ask_Input_Status();
+                                        break;
                                     }
                                     else if (Skip == true)
                                     {
@@ -520,6 +528,7 @@ namespace WindowsFormsApplication1
                                                 DipSwitch_Step++;
                                             }
                                         }
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -666,6 +675,7 @@ namespace WindowsFormsApplication1
                                     {
                                         timer1_cnt = 0;
                                         Ask_Input_Status();
+                                        break;
                                     }
                                     else if (Skip == true)
                                     {
@@ -688,6 +698,7 @@ namespace WindowsFormsApplication1
                                             Command_Step = 0;
                                             Button_Step++;
                                         }
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -815,6 +826,7 @@ namespace WindowsFormsApplication1
                                     {
                                         timer1_cnt = 0;
                                         Ask_Input_Status();
+                                        break;
                                     }
                                     else if (Skip == true)
                                     {
@@ -837,6 +849,7 @@ namespace WindowsFormsApplication1
                                             Command_Step = 0;
                                             Sensor_Step++;
                                         }
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -1001,6 +1014,7 @@ namespace WindowsFormsApplication1
                                     {
                                         Command_Step = 0;
                                         retry_cnt++;
+                                        break;
                                     }
                                     else if ((Respond_Finish == false) || (tmpbyte[3] != 170))
                                     {
@@ -1118,6 +1132,7 @@ namespace WindowsFormsApplication1
                                         retry_cnt++;
                                         if (AD_Step == 0)
                                             Ask_Button_AD_Value();
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -1186,6 +1201,7 @@ namespace WindowsFormsApplication1
                                             Ask_Input_Status();
                                         else if (SD_Step == 1)
                                             Ask_SDCard_Format();
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -1283,6 +1299,7 @@ namespace WindowsFormsApplication1
                                                 timer1_cnt = 0;
                                                 retry_cnt++;
                                                 Write_RTC();
+                                                break;
                                             }
                                             else if ((Respond_Finish == false) || (tmpbyte[3] != 170))
                                             {
@@ -1305,6 +1322,7 @@ namespace WindowsFormsApplication1
                                                 timer1_cnt = 0;
                                                 retry_cnt++;
                                                 Read_RTC();
+                                                break;
                                             }
                                             else if (Respond_Finish == false)
                                             {
@@ -1317,7 +1335,10 @@ namespace WindowsFormsApplication1
                                             minute = tmpbyte[7];
                                             int second = tmpbyte[8];
                                             Current1 = new DateTime(PC_year + 2000, PC_month, PC_day, PC_hour, PC_minute, PC_second);
-                                            Current2 = new DateTime(year, month, day, hour, minute, second);
+                                            // A clock that was never set, or a reply that never came, reads zero
+                                            // bytes: no date, so the deviation is counted as an error.
+                                            try { Current2 = new DateTime(year, month, day, hour, minute, second); }
+                                            catch (ArgumentOutOfRangeException) { Current2 = DateTime.MinValue; }
                                             RTC_deviation = DateDiff(Current1, Current2);
                                             this.Invoke(new MyInvoke(Show_RTC), new object[] { "finished" });
                                             if (RTC_deviation >= 3 && RTC_deviation <= 7)
@@ -1416,6 +1437,7 @@ namespace WindowsFormsApplication1
                                         timer1_cnt = 0;
                                         retry_cnt++;
                                         Ask_UART_Status();
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -1513,6 +1535,7 @@ namespace WindowsFormsApplication1
                                                 timer1_cnt = 0;
                                                 retry_cnt++;
                                                 Write_SerialNum(Serialnum_Write);
+                                                break;
                                             }
                                             else if ((Respond_Finish == false) || (tmpbyte[3] != 170))
                                             {
@@ -1531,6 +1554,7 @@ namespace WindowsFormsApplication1
                                                 timer1_cnt = 0;
                                                 retry_cnt++;
                                                 Read_SerialNum();
+                                                break;
                                             }
                                             else if (Respond_Finish == false)
                                             {
@@ -1600,6 +1624,7 @@ namespace WindowsFormsApplication1
                                     {
                                         this.Invoke(new MyInvoke(Print_Test), new object[] { "warning" });
                                     }
+                                    dialog0.Dispose();
                                     if (Machine_Ver == 9)
                                     {
                                         Skip = false;
@@ -1641,6 +1666,7 @@ namespace WindowsFormsApplication1
                                     {
                                         timer1_cnt = 0;
                                         Read_PaperOut_Sensor();
+                                        break;
                                     }
                                     else if (Skip == true)
                                     {
@@ -1656,6 +1682,7 @@ namespace WindowsFormsApplication1
                                         {
                                             Test_Step = 19; //others //960201更改，除guest_mode ict流程都没有PrintTest就没必要从新读ARM内容
                                         }
+                                        break;
                                     }
                                     else if (Respond_Finish == false)
                                     {
@@ -1706,6 +1733,7 @@ namespace WindowsFormsApplication1
                                     timer1_cnt = 0;
                                     retry_cnt++;
                                     Write_InitialCode();
+                                    break;
                                 }
                                 else if (Respond_Finish == false)
                                 {

@@ -268,12 +268,12 @@ namespace WindowsFormsApplication1
                 case "finished":
                     // The label is rebuilt with both readings so they stay in the grid. With AD1
                     // 120 and AD2 860 it ends "(1)LED OFF: 120  (2)LED ON: 860".
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = Check_Button_AD + "  (1)LED OFF: " + AD1.ToString() + "  (2)LED ON: " + AD2.ToString();
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = (AD_Step == 0 ? Check_Button_AD : Check_Thermal_Header_AD) + "  (1)LED OFF: " + AD1.ToString() + "  (2)LED ON: " + AD2.ToString();
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressSuccess;
                     break;
                 case "error":
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = Check_Button_AD + "  (1)LED OFF: " + AD1.ToString() + "  (2)LED ON: " + AD2.ToString();
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = (AD_Step == 0 ? Check_Button_AD : Check_Thermal_Header_AD) + "  (1)LED OFF: " + AD1.ToString() + "  (2)LED ON: " + AD2.ToString();
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressError;
                     break;

@@ -158,6 +158,10 @@ namespace WindowsFormsApplication1
                 serialPort1.StopBits = System.IO.Ports.StopBits.One;
 
                 serialPort1.Open();
+                // Both buttons stay off until Close_Thread turns them back on, so a write and a
+                // read never share Wait_Respond and the timer.
+                WriteButton_Control(false);
+                ReadButton_Control(false);
                 RS232_RX_Cnt = 0;
                 if (RS232RxThread != null)
                 {
@@ -186,6 +190,7 @@ namespace WindowsFormsApplication1
             }
             catch
             {
+                MessageBox.Show("RS232 Error");
             }
         }
         //========================================
@@ -199,7 +204,8 @@ namespace WindowsFormsApplication1
                 switch (SN_Write_Step)
                 {
                     case (byte)Write_SN_Step.Write_Command:
-                        Write_SerialNum(SerialNum_Write_textBox.Text);
+                        // The text box belongs to the UI thread, so its text is read there.
+                        Write_SerialNum((string)this.Invoke(new Func<string>(() => SerialNum_Write_textBox.Text)));
                         timer1_cnt = 0;
                         SN_Write_Step++;
                         break;
@@ -288,6 +294,8 @@ namespace WindowsFormsApplication1
                 serialPort1.StopBits = System.IO.Ports.StopBits.One;
 
                 serialPort1.Open();
+                WriteButton_Control(false);
+                ReadButton_Control(false);
                 RS232_RX_Cnt = 0;
                 if (RS232RxThread != null)
                 {
@@ -309,6 +317,7 @@ namespace WindowsFormsApplication1
             }
             catch
             {
+                MessageBox.Show("RS232 Error");
             }
         }
         //========================================
@@ -478,6 +487,16 @@ namespace WindowsFormsApplication1
                 if (RS232RxThread != null)
                 {
                     RS232RxThread.Abort();
+                }
+                // A write or read loop still waiting for its reply would otherwise go on after the
+                // form is gone.
+                if (SN_Write_Thread != null)
+                {
+                    SN_Write_Thread.Abort();
+                }
+                if (SN_Read_Thread != null)
+                {
+                    SN_Read_Thread.Abort();
                 }
             }
             catch
