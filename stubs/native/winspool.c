@@ -11,6 +11,7 @@
 typedef unsigned short wchar16;
 #define MAX_PORTS 64
 #define NAME_LEN 64
+#define ERROR_NOT_ENOUGH_MEMORY 8
 #define ERROR_INVALID_PARAMETER 87
 #define ERROR_ALREADY_EXISTS 183
 #define ERROR_UNKNOWN_PORT 1796
@@ -56,7 +57,8 @@ int XcvDataW(void *handle, const wchar16 *data_name, const void *input, unsigned
     if (handle != &monitor_handle || !input) { *status = ERROR_INVALID_PARAMETER; return 0; }
     at = find(name);
     if (is(data_name, "AddPort")) {
-        if (at >= 0 || port_count == MAX_PORTS) { *status = ERROR_ALREADY_EXISTS; return 1; }
+        if (at >= 0) { *status = ERROR_ALREADY_EXISTS; return 1; }
+        if (port_count == MAX_PORTS) { *status = ERROR_NOT_ENOUGH_MEMORY; return 1; }
         for (k = 0; k < NAME_LEN - 1 && name[k]; k++) ports[port_count][k] = name[k];
         ports[port_count++][k] = 0;
     } else if (is(data_name, "DeletePort")) {
