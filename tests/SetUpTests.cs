@@ -9,7 +9,7 @@ using Xunit;
 using Form1 = setup::WindowsFormsApplication1.Form1;
 using Form2 = setup::WindowsFormsApplication1.Form2;
 
-// The set-up program (011) with the WMI stand-in's store and the kernel32 ini stand-in.
+// The set-up program (SetUp) with the WMI stand-in's store and the kernel32 ini stand-in.
 public class SetUpTests
 {
     static string Ini = Path.Combine(Application.StartupPath, "SP Set Up.ini");

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using ElvoTec;
 
-// Example: plays the main window's part for the 007 dialogs, then saves each barcode as a PNG.
+// Example: plays the main window's part for the ElvoTec dialogs, then saves each barcode as a PNG.
 static class Program
 {
     [STAThread]

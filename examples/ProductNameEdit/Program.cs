@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Product_Name_Edit;
 
-// Example: opens the 010 flash-drive dialog as its main window would and prints what it handed back.
+// Example: opens the Product_Name_Edit flash-drive dialog as its main window would and prints what it handed back.
 static class Program
 {
     [STAThread]

@@ -1,6 +1,6 @@
 // Stand-in for the printer, a device these machines lack. It opens a pseudo-terminal, links its
 // slave side under a COM name (setting --link, default COM3) in the current folder, and answers
-// what AutoTest (001), Serial_Number (001) and the set-up program's port scan (011) send, from a
+// what AutoTest, its Serial_Number window and the set-up program's port scan send, from a
 // state of its own that the person at its console changes with typed commands (see "help").
 // Programs open the link as their serial port with libptyshim.so preloaded (LD_PRELOAD).
 // With --usb it also stands for the printer plugged in by USB: while it runs, the registry key
@@ -42,7 +42,7 @@ static class Printer
     static int hardware = 0, antiDrag = 1, userChecksum = 0x1234, defaultChecksum = 0xABCD;
     static string boot1 = "BOOT1 V1.00  ", boot2 = "BOOT2 V1.0";
     static int boot1Checksum = 0x1111, boot2Checksum = 0x2222;
-    // 011's identification: model, system, interface and recognize versions.
+    // The set-up program's identification: model, system, interface and recognize versions.
     static string model = "SP1V#", systemVer = "V0012", interfaceVer = "I0001", recognizeVer = "R0001";
     static int baud = 115200;
     // What the firmware stores.

@@ -1,5 +1,5 @@
 // Stand-in for Windows' WMI (System.Management): Mono throws NotImplementedException for every WMI
-// call. Only the types and members the set-up program (011) calls are here. The instances come
+// call. Only the types and members the set-up program (SetUp) calls are here. The instances come
 // from a store file of the stand-in's own: one instance a line, the class name and then
 // Property=Value fields, separated by tabs; "True" and "False" are booleans. The store is the
 // file named by the WMI_STORE environment variable, else wmi-store.txt beside the program.

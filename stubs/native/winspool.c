@@ -1,4 +1,4 @@
-/* Stand-in for Windows' spooler (winspool.drv) as the set-up program (011) calls it: OpenPrinter
+/* Stand-in for Windows' spooler (winspool.drv) as the set-up program (SetUp) calls it: OpenPrinter
  * on ",XcvMonitor Local Port", ClosePrinter, and XcvDataW with "AddPort" and "DeletePort". The
  * ports of the Local Port monitor are kept here, in this process: AddPort adds the name it is
  * given and refuses one already there; DeletePort (DeletePortData, first field the port name)
