@@ -34,17 +34,17 @@ namespace AutoSizeComboBox
 		/// </summary>
 		public void autoReviseSizeWidth()
 		{
-			var WidthItem = 0;
-			foreach (object Item in Items)
+			var maxWidth = 0;
+			foreach (object item in Items)
 			{
-				var Text = GetItemText(Item);
-				var widthSize = System.Windows.Forms.TextRenderer.MeasureText(Text, Font);
-				if (widthSize.Width > WidthItem)
+				var itemText = GetItemText(item);
+				var textSize = System.Windows.Forms.TextRenderer.MeasureText(itemText, Font);
+				if (textSize.Width > maxWidth)
 				{
-					WidthItem = widthSize.Width;
+					maxWidth = textSize.Width;
 				}
 			}
-			Size = new System.Drawing.Size(WidthItem + 20, Size.Height); // 20 ist der Platz für das Dropdown-Element.
+			Size = new System.Drawing.Size(maxWidth + 20, Size.Height); // 20 ist der Platz für das Dropdown-Element.
 		}
 
 		/// <summary>
