@@ -120,23 +120,23 @@ namespace AutoLocationXPanel
             // re-enter this method through OnPaint.
             isMoving = true;
             //移動時用的
-            Size nextSzie = new Size(0, LocationY_Gap);
+            Size nextSize = new Size(0, LocationY_Gap);
             //下一行座標
             int nextX = 0;
             //下一行Y座標
             int nextY = LocationY_Gap;
             //暫存控制項的資料
-            int[,] arry = new int[Controls.Count, 2];
+            int[,] controlIndexTag = new int[Controls.Count, 2];
             //將控制項的資料存到暫存變數
             for (int j = 0; j < Controls.Count; j++)
             {
-                arry[j, 0] = j;
+                controlIndexTag[j, 0] = j;
                 if (Controls[j].Tag == null)
                     Controls[j].Tag = "0";
 
                 // A non-numeric Tag sorts with order 0. A null Tag is first written as "0", so
                 // untagged controls sort with order 0 too.
-                Int32.TryParse(Controls[j].Tag.ToString(), out arry[j, 1]);
+                Int32.TryParse(Controls[j].Tag.ToString(), out controlIndexTag[j, 1]);
             }
 
             #region 先將控制項排序
@@ -146,14 +146,14 @@ namespace AutoLocationXPanel
             {
                 for (int k = i; k < Controls.Count; k++)
                 {
-                    if (arry[k, 1] < arry[i, 1])
+                    if (controlIndexTag[k, 1] < controlIndexTag[i, 1])
                     {
-                        int tmpI = arry[k, 0];
-                        int tmpJ = arry[k, 1];
-                        arry[k, 0] = arry[i, 0];
-                        arry[k, 1] = arry[i, 1];
-                        arry[i, 0] = tmpI;
-                        arry[i, 1] = tmpJ;
+                        int tempIndex = controlIndexTag[k, 0];
+                        int tempTag = controlIndexTag[k, 1];
+                        controlIndexTag[k, 0] = controlIndexTag[i, 0];
+                        controlIndexTag[k, 1] = controlIndexTag[i, 1];
+                        controlIndexTag[i, 0] = tempIndex;
+                        controlIndexTag[i, 1] = tempTag;
                     }
                 }
             }
@@ -162,22 +162,22 @@ namespace AutoLocationXPanel
             for (int i = 0; i < Controls.Count; i++)
             {
                 // Hidden controls keep their old location and take no space in the row.
-                if (Controls[arry[i, 0]].Visible)
+                if (Controls[controlIndexTag[i, 0]].Visible)
                 {
-                    Controls[arry[i, 0]].Location = new Point(nextX, nextY);
+                    Controls[controlIndexTag[i, 0]].Location = new Point(nextX, nextY);
                     // Each control starts where the previous one ended plus the gap, e.g. widths
                     // 50 and 30 with gap 5 place them at x 0 and 55, giving nextX 90.
-                    nextX += Controls[arry[i, 0]].Size.Width + LocationX_Gap;
+                    nextX += Controls[controlIndexTag[i, 0]].Size.Width + LocationX_Gap;
                     //改變下一層的高度
-                    if (LocationY_Gap + Controls[arry[i, 0]].Size.Height > nextSzie.Height)
-                        nextSzie.Height = LocationY_Gap + Controls[arry[i, 0]].Size.Height;
+                    if (LocationY_Gap + Controls[controlIndexTag[i, 0]].Size.Height > nextSize.Height)
+                        nextSize.Height = LocationY_Gap + Controls[controlIndexTag[i, 0]].Size.Height;
                     //改長下一層的長度
-                    nextSzie.Width = nextX;
+                    nextSize.Width = nextX;
                 }
             }
             #endregion
             //調整大小
-            Size = new Size(nextSzie.Width + XY_Add, nextSzie.Height + XY_Add);
+            Size = new Size(nextSize.Width + XY_Add, nextSize.Height + XY_Add);
             isMoving = false;
         }
         protected override void OnPaint(PaintEventArgs e)
