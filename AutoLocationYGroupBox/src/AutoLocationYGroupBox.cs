@@ -84,23 +84,23 @@ namespace AutoLocationYGroupBox
             // are being set.
             isMoving = true;
             //重新算出文字所占的空间大小
-            Size mySize = TextRenderer.MeasureText(Text, Font);
+            Size textSize = TextRenderer.MeasureText(Text, Font);
             // The width starts at the caption width plus 10, so the box is never narrower than its
             // caption; children can only widen it.
-            Size mySize1 = new Size(mySize.Width + 10, 0);
-            int myLocationX = LocationX_Gap;
+            Size revisedSize = new Size(textSize.Width + 10, 0);
+            int locationX = LocationX_Gap;
             //把文字所占的宽度和高度代入
-            int myLocationY = mySize.Height + 2;
+            int locationY = textSize.Height + 2;
             // Each row holds a child's index in Controls and its tag parsed as an integer; a tag
             // that is not an integer sorts as 0.
-            int[,] array = new int[Controls.Count, 2];
+            int[,] controlIndexTag = new int[Controls.Count, 2];
             for (int i = 0; i < Controls.Count; i++)
             {
-                array[i, 0] = i;
+                controlIndexTag[i, 0] = i;
                 // An untagged child is given tag "0", so it sorts with order 0 and keeps that tag
                 // afterwards.
                 if (Controls[i].Tag == null) Controls[i].Tag = "0";
-                int.TryParse(Controls[i].Tag.ToString(), out array[i, 1]);
+                int.TryParse(Controls[i].Tag.ToString(), out controlIndexTag[i, 1]);
             }
             // Swap sort by tag value, ascending. For tags 3, 1, 2 the placement order becomes 1,
             // 2, 3.
@@ -108,29 +108,29 @@ namespace AutoLocationYGroupBox
             {
                 for (int j = i; j < Controls.Count; j++)
                 {
-                    if (array[j, 1] < array[i, 1])
+                    if (controlIndexTag[j, 1] < controlIndexTag[i, 1])
                     {
-                        int temp = array[j, 0];
-                        int temp1 = array[j, 1];
-                        array[j, 0] = array[i, 0];
-                        array[j, 1] = array[i, 1];
-                        array[i, 0] = temp;
-                        array[i, 1] = temp1;
+                        int tempIndex = controlIndexTag[j, 0];
+                        int tempTag = controlIndexTag[j, 1];
+                        controlIndexTag[j, 0] = controlIndexTag[i, 0];
+                        controlIndexTag[j, 1] = controlIndexTag[i, 1];
+                        controlIndexTag[i, 0] = tempIndex;
+                        controlIndexTag[i, 1] = tempTag;
                     }
                 }
             }
             for (int i = 0; i < Controls.Count; i++)
             {
                 //使记录下的控件都按顺序放好
-                Controls[array[i, 0]].Location = new Point(myLocationX, myLocationY);
-                myLocationY += Controls[array[i, 0]].Size.Height + LocationY_Gap;
-                if (Controls[array[i, 0]].Size.Width > mySize1.Width) mySize1.Width = Controls[array[i, 0]].Size.Width;
+                Controls[controlIndexTag[i, 0]].Location = new Point(locationX, locationY);
+                locationY += Controls[controlIndexTag[i, 0]].Size.Height + LocationY_Gap;
+                if (Controls[controlIndexTag[i, 0]].Size.Width > revisedSize.Width) revisedSize.Width = Controls[controlIndexTag[i, 0]].Size.Width;
                 // The height ends one LocationY_Gap below the last child, since the gap is added
                 // after every child.
-                mySize1.Height = myLocationY;
+                revisedSize.Height = locationY;
             }
             // For a widest child of 100 and LocationX_Gap 4, the width is 100 + 4 + 5 = 109.
-            Size = new Size(mySize1.Width + LocationX_Gap + 5, mySize1.Height + 5);
+            Size = new Size(revisedSize.Width + LocationX_Gap + 5, revisedSize.Height + 5);
             isMoving = false;
         }
         protected override void OnPaint(PaintEventArgs e)
