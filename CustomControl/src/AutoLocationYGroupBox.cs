@@ -126,11 +126,11 @@ namespace CustomControl
                     if (ControlIndexTagList[j, 1] < ControlIndexTagList[i, 1])
                     {
                         int tempIndex = ControlIndexTagList[j, 0];
-                        int templess = ControlIndexTagList[j, 1];
+                        int tempTag = ControlIndexTagList[j, 1];
                         ControlIndexTagList[j, 0] = ControlIndexTagList[i, 0];
                         ControlIndexTagList[j, 1] = ControlIndexTagList[i, 1];
                         ControlIndexTagList[i, 0] = tempIndex;
-                        ControlIndexTagList[i, 1] = templess;
+                        ControlIndexTagList[i, 1] = tempTag;
                     }
                 }
             }

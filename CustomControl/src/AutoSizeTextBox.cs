@@ -70,12 +70,12 @@ namespace CustomControl
         private void autoReviseSizeWidth()
         {
             int count = MaxLength;
-            string temp = string.Empty;
+            string wideText = string.Empty;
             for (int i = 0; i < count; i++)
             {
-                temp += "W";
+                wideText += "W";
             }
-            System.Drawing.Size textSize = System.Windows.Forms.TextRenderer.MeasureText(temp, Font);
+            System.Drawing.Size textSize = System.Windows.Forms.TextRenderer.MeasureText(wideText, Font);
 
             Size = new System.Drawing.Size(textSize.Width + 10, Size.Height);
         }
