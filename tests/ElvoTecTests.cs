@@ -50,11 +50,11 @@ public class ElvoTecTests
     public void Flash_drive_dialogs_say_so_and_close_when_no_FAT32_drive_is_there()
     {
         Ui.Watch();
-        MainForm.ToolDisplayText.PrinterSettingsNotFlashDrive = "no drive 007";
-        Product_Name_Edit.MainForm.ToolDisplayText.NotFlashDrive = "no drive 010";
+        MainForm.ToolDisplayText.PrinterSettingsNotFlashDrive = "no drive ElvoTec";
+        Product_Name_Edit.MainForm.ToolDisplayText.NotFlashDrive = "no drive Product_Name_Edit";
         new FlashDriveForm(new Point(0, 0), new Size(800, 600)).ShowDialog();
         new Product_Name_Edit.FlashDriveForm(new Point(0, 0), new Size(800, 600)).ShowDialog();
-        Assert.Equal(new[] { "no drive 007", "no drive 010" }, Ui.Messages);
+        Assert.Equal(new[] { "no drive ElvoTec", "no drive Product_Name_Edit" }, Ui.Messages);
         Assert.False(MainForm.isSelectFlashDrive);
         Assert.False(Product_Name_Edit.MainForm.isSelectFlashDrive);
     }

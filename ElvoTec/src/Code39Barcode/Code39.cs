@@ -44,7 +44,7 @@ namespace Code39Barcode
 		private bool _isDisplayLabel;
 		private bool _isShowCheckDigit;
 
-		private string _sQuiteZone = "0000000000";
+		private string _sQuietZone = "0000000000";
 		/// <summary>
 		/// One narrow space goes before the first character, between characters and after the last.
 		/// </summary>
@@ -220,7 +220,7 @@ namespace Code39Barcode
 		/// <param name="widthImage"></param>
 		public void DrawCode39Barcode(Graphics g, Point pt, float widthImage)
 		{
-			float x, y, fLineWidth, fBarHeight;
+			float x, fLineWidth, fBarHeight;
 			float fWidth, fHeight;
 			GraphicsState gs;
 
@@ -234,34 +234,34 @@ namespace Code39Barcode
 			g.PageScale = 1.0f;
 
 			SolidBrush brush = new SolidBrush(Color.Black);
-			StringBuilder sbugBuilder = new StringBuilder();
-			Font myFont = new Font("新細明體", _fFontSize * Scale, FontStyle.Bold);
+			StringBuilder patternBuilder = new StringBuilder();
+			Font labelFont = new Font("新細明體", _fFontSize * Scale, FontStyle.Bold);
 
 			// The check character is added to both bars and label only when IsShowCheckDigit is
 			// set.
-			string _sCheckCode = Code;
+			string checkedCode = Code;
 
 			if (IsShowCheckDigit)
 			{
 				CalculateChecksumDigit();
 
-				_sCheckCode += CheckDigit;
+				checkedCode += CheckDigit;
 			}
 			// Length is 45 + 13n modules for n encoded characters. "AB" plus its check character
 			// is 84.
-			sbugBuilder.AppendFormat("{0}{1}{2}{1}{0}",
-				_sQuiteZone, _sLeadTail,
-				ConvertToDigitPatterns(_sCheckCode));
+			patternBuilder.AppendFormat("{0}{1}{2}{1}{0}",
+				_sQuietZone, _sLeadTail,
+				ConvertToDigitPatterns(checkedCode));
 
-			string sugText = sbugBuilder.ToString();
-			float fTextHeight = g.MeasureString(sugText, myFont).Height;
+			string patterns = patternBuilder.ToString();
+			float fTextHeight = g.MeasureString(patterns, labelFont).Height;
 
 			// Integer division of the length. For 84 modules, 42 module widths sit left of centre.
-			x = widthImage / 2 - (sbugBuilder.Length / 2) * fLineWidth;
-			float outx = x, y0 = (float).01, y1 = 0;
-			for (int i = 0; i < sbugBuilder.Length; i++)
+			x = widthImage / 2 - (patternBuilder.Length / 2) * fLineWidth;
+			float outx = x, y0 = 0.01f;
+			for (int i = 0; i < patternBuilder.Length; i++)
 			{
-				if (sugText.Substring(i, 1) == "1")
+				if (patterns.Substring(i, 1) == "1")
 				{
 					// With the label shown, every bar is shortened; no guard bars keep full
 					// height.
@@ -271,28 +271,27 @@ namespace Code39Barcode
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight);
 				}
 				x += fLineWidth;
-				y1 = x;
 			}
 
 			if (IsDisplayLabel)
 			{
-				string _sString = Code;
+				string labelText = Code;
 				if (IsShowCheckDigit)
 				{
-					_sString += CheckDigit;
+					labelText += CheckDigit;
 				}
 
-				float sw = g.MeasureString(_sString, myFont).Width;
+				float sw = g.MeasureString(labelText, labelFont).Width;
 				// The label is centred on its own measured width, independent of the bar
 				// positions.
 				outx = widthImage / 2 - sw / 2;
 
 				x = outx;
 				float yy = y0 + (fBarHeight - fTextHeight) + 1 * fLineWidth;
-				g.DrawString(_sString, myFont, brush, new PointF(x, yy));
+				g.DrawString(labelText, labelFont, brush, new PointF(x, yy));
 			}
 			brush.Dispose();
-			myFont.Dispose();
+			labelFont.Dispose();
 			g.Restore(gs);
 		}
 
@@ -303,10 +302,10 @@ namespace Code39Barcode
 			sb.Append(_Gap);
 			for (int i = 0; i < inputNumber.Length; i++)
 			{
-				char _sKey = inputNumber[i];
+				char key = inputNumber[i];
 				// A character with no entry gets null from the Hashtable. Appending null adds
 				// nothing, so only the gap appears for it.
-				sb.Append((string)C39_Code[_sKey]);
+				sb.Append((string)C39_Code[key]);
 				sb.Append(_Gap);
 			}
 			return sb.ToString();
@@ -338,8 +337,7 @@ namespace Code39Barcode
 		/// </summary>
 		public static bool intputCharCheck(char c)
 		{
-			bool _b = _checkTable.IndexOf(c) >= 0;
-			return _b;
+			return _checkTable.IndexOf(c) >= 0;
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace EAN13Barcode
 		/// </summary>
 		private string[] _importTable = new string[]{"AAAAAA","AABABB","AABBAB","AABBBA","ABAABB"
 			,"ABBAAB","ABBBAA","ABABAB","ABABBA","ABBABA"};
-		private string _sQuiteZone = "0000000000";
+		private string _sQuietZone = "0000000000";
 		private string _sLeadTail = "101";
 		private string _sSeparator = "01010";
 
@@ -162,7 +162,7 @@ namespace EAN13Barcode
 		/// <param name="widthImage"></param>
 		public void DrawEan13Barcode(Graphics g, Point pt, float widthImage)
 		{
-			float x, y, fLineWidth, fBarHeight;
+			float x, fLineWidth, fBarHeight;
 			float fWidth, fHeight;
 			GraphicsState gs;
 
@@ -176,30 +176,30 @@ namespace EAN13Barcode
 			g.PageScale = 1.0f;
 
 			SolidBrush brush = new SolidBrush(Color.Black);
-			StringBuilder sbugBuilder = new StringBuilder();
-			Font myFont = new Font("新細明體", _fFontSize * Scale, FontStyle.Bold);
+			StringBuilder patternBuilder = new StringBuilder();
+			Font labelFont = new Font("新細明體", _fFontSize * Scale, FontStyle.Bold);
 
 			CalculateChecksumDigit();
 			// ImportVaule is a single digit 0–9, so it always indexes one of the ten rows. A
 			// non-digit throws FormatException.
-			string _sTable = _importTable[Convert.ToInt32(ImportVaule)];
+			string parityTable = _importTable[Convert.ToInt32(ImportVaule)];
 			//前空白,開始碼,國碼+前事業戶碼,中間碼,國碼後半事業戶碼+商品件數,檢查碼,後空白
-			sbugBuilder.AppendFormat("{0}{1}{2}{3}{4}{5}{1}{0}",
-				_sQuiteZone, _sLeadTail, ConvertToDigitPatterns(CountryCode + CompanyNumber, _sTable),
+			patternBuilder.AppendFormat("{0}{1}{2}{3}{4}{5}{1}{0}",
+				_sQuietZone, _sLeadTail, ConvertToDigitPatterns(CountryCode + CompanyNumber, parityTable),
 				_sSeparator, ConvertToDigitPatterns(ItemReference, _cType),
 				ConvertToDigitPatterns(CheckDigit, _cType));
 
 			// The pattern is 115 modules: 10 quiet, 3 guard, 42 left, 5 centre, 42 right (check
 			// digit last), 3 guard, 10 quiet.
-			string sugText = sbugBuilder.ToString();
-			float fTextHeight = g.MeasureString(sugText, myFont).Height;
+			string patterns = patternBuilder.ToString();
+			float fTextHeight = g.MeasureString(patterns, labelFont).Height;
 
 			// (115 + 4) / 2 = 59 modules left of centre, using integer division.
-			x = widthImage / 2 - ((sbugBuilder.Length + 4) / 2) * fLineWidth;
-			float outx = 0, y0 = (float).01, y1 = 0;
-			for (int i = 0; i < sbugBuilder.Length; i++)
+			x = widthImage / 2 - ((patternBuilder.Length + 4) / 2) * fLineWidth;
+			float outx = 0, y0 = 0.01f;
+			for (int i = 0; i < patternBuilder.Length; i++)
 			{
-				if (sugText.Substring(i, 1) == "1")
+				if (patterns.Substring(i, 1) == "1")
 				{
 					if (outx == pt.X) outx = x;
 					// When the label is shown, the data bars (indices 13–54 and 60–101) are shortened.
@@ -210,23 +210,22 @@ namespace EAN13Barcode
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight);
 				}
 				x += fLineWidth;
-				y1 = x;
 			}
 
 			if (IsDisplayLabel)
 			{
 				// The first digit is placed to the left of the first bar, outside the start guard.
 				// The next group then starts four modules after that bar.
-				x = outx - g.MeasureString(ImportVaule, myFont).Width;
+				x = outx - g.MeasureString(ImportVaule, labelFont).Width;
 				float yy = y0 + (fBarHeight - fTextHeight) + 1 * fLineWidth;
-				g.DrawString(ImportVaule, myFont, brush, new PointF(x, yy));
-				x += g.MeasureString(ImportVaule, myFont).Width + 4 * fLineWidth;
-				g.DrawString(CountryCode + CompanyNumber, myFont, brush, new PointF(x, yy));
-				x += g.MeasureString(CountryCode + CompanyNumber, myFont).Width + 4 * fLineWidth;
-				g.DrawString(ItemReference + CheckDigit, myFont, brush, new PointF(x, yy));
+				g.DrawString(ImportVaule, labelFont, brush, new PointF(x, yy));
+				x += g.MeasureString(ImportVaule, labelFont).Width + 4 * fLineWidth;
+				g.DrawString(CountryCode + CompanyNumber, labelFont, brush, new PointF(x, yy));
+				x += g.MeasureString(CountryCode + CompanyNumber, labelFont).Width + 4 * fLineWidth;
+				g.DrawString(ItemReference + CheckDigit, labelFont, brush, new PointF(x, yy));
 			}
 			brush.Dispose();
-			myFont.Dispose();
+			labelFont.Dispose();
 			g.Restore(gs);
 		}
 

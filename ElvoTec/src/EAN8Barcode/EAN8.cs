@@ -33,7 +33,7 @@ namespace EAN8Barcode
 		private string[] _aType = new string[] { "0001101", "0011001", "0010011", "0111101", "0100011", "0110001", "0101111", "0111011", "0110111", "0001011" };
 		private string[] _bType = new string[] { "0100111", "0110011", "0011011", "0100001", "0011101", "0111001", "0000101", "0010001", "0001001", "0010111" };
 		private string[] _cType = new string[] { "1110010", "1100110", "1101100", "1000010", "1011100", "1001110", "1010000", "1000100", "1001000", "1110100" };
-		private string _sQuiteZone = "0000000000";
+		private string _sQuietZone = "0000000000";
 		private string _sLeadTail = "101";
 		private string _sSeparator = "01010";
 
@@ -154,7 +154,7 @@ namespace EAN8Barcode
 		/// <param name="widthImage"></param>
 		public void DrawEan8Barcode(Graphics g, Point pt, float widthImage)
 		{
-			float x, y, fLineWidth, fBarHeight;
+			float x, fLineWidth, fBarHeight;
 			float fWidth, fHeight;
 			GraphicsState gs;
 
@@ -169,32 +169,32 @@ namespace EAN8Barcode
 			g.PageScale = 1.0f;
 
 			SolidBrush brush = new SolidBrush(Color.Black);
-			StringBuilder sbugBuilder = new StringBuilder();
-			Font myFont = new Font("新細明體", _fFontSize * Scale, FontStyle.Bold);
+			StringBuilder patternBuilder = new StringBuilder();
+			Font labelFont = new Font("新細明體", _fFontSize * Scale, FontStyle.Bold);
 
 			// Runs on every draw, so any CheckDigit set beforehand is overwritten.
 			CalculateChecksumDigit();
 			//前空白,開始碼,國碼+前事業戶碼,中間碼,國碼後半事業戶碼+商品件數,檢查碼,後空白
-			sbugBuilder.AppendFormat("{0}{1}{2}{3}{4}{5}{6}{1}{0}",
-				_sQuiteZone, _sLeadTail, ConvertToDigitPatterns(CountryCode, _aType),
+			patternBuilder.AppendFormat("{0}{1}{2}{3}{4}{5}{6}{1}{0}",
+				_sQuietZone, _sLeadTail, ConvertToDigitPatterns(CountryCode, _aType),
 				ConvertToDigitPatterns(ItemReference.Substring(0, 1), _aType), _sSeparator,
 				ConvertToDigitPatterns(ItemReference.Substring(1, ItemReference.Length - 1), _cType),
 				ConvertToDigitPatterns(CheckDigit, _cType));
 
 			// The pattern is 87 modules: 10 quiet, 3 guard, 28 left (A patterns), 5 centre, 28
 			// right (C patterns, check digit last), 3 guard, 10 quiet.
-			string sugText = sbugBuilder.ToString();
+			string patterns = patternBuilder.ToString();
 			// Only the font's line height is used here. The measured string is the module pattern,
 			// not the digits.
-			float fTextHeight = g.MeasureString(sugText, myFont).Height;
+			float fTextHeight = g.MeasureString(patterns, labelFont).Height;
 
 			// Integer division: (87 + 4) / 2 = 45 modules left of centre. With a 2 in image that
 			// gives x = 1 - 45 * 0.0164 ≈ 0.263 in.
-			x = widthImage / 2 - ((sbugBuilder.Length + 4) / 2) * fLineWidth;
-			float outx = 0, y0 = (float).01, y1 = 0;
-			for (int i = 0; i < sbugBuilder.Length; i++)
+			x = widthImage / 2 - ((patternBuilder.Length + 4) / 2) * fLineWidth;
+			float outx = 0, y0 = 0.01f;
+			for (int i = 0; i < patternBuilder.Length; i++)
 			{
-				if (sugText.Substring(i, 1) == "1")
+				if (patterns.Substring(i, 1) == "1")
 				{
 					// pt is (0,0) from DrawEan8Bitmap, so this records the x of the first bar,
 					// which anchors the digit text.
@@ -208,7 +208,6 @@ namespace EAN8Barcode
 						g.FillRectangle(brush, x, y0, fLineWidth, fBarHeight);
 				}
 				x += fLineWidth;
-				y1 = x;
 			}
 
 			if (IsDisplayLabel)
@@ -217,12 +216,12 @@ namespace EAN8Barcode
 				// three modules past the left group's measured width.
 				x = outx + 4 * fLineWidth;
 				float yy = y0 + (fBarHeight - fTextHeight) + 2 * fLineWidth;
-				g.DrawString(CountryCode + ItemReference.Substring(0, 1), myFont, brush, new PointF(x, yy));
-				x += g.MeasureString(CountryCode + ItemReference.Substring(0, 1), myFont).Width + 3 * fLineWidth;
-				g.DrawString(ItemReference.Substring(1, ItemReference.Length - 1) + CheckDigit, myFont, brush, new PointF(x, yy));
+				g.DrawString(CountryCode + ItemReference.Substring(0, 1), labelFont, brush, new PointF(x, yy));
+				x += g.MeasureString(CountryCode + ItemReference.Substring(0, 1), labelFont).Width + 3 * fLineWidth;
+				g.DrawString(ItemReference.Substring(1, ItemReference.Length - 1) + CheckDigit, labelFont, brush, new PointF(x, yy));
 			}
 			brush.Dispose();
-			myFont.Dispose();
+			labelFont.Dispose();
 			g.Restore(gs);
 		}
 

@@ -43,8 +43,8 @@ namespace ElvoTec
                     // Shows the volume label plus the drive letter, e.g. label "USB" on "E:\"
                     // gives "USB(E:)".
                     FlashDrive_listView.Items.Add(new ListViewItem(item.VolumeLabel + "("+ item.Name.Split('\\')[0]+")", "FlashDrive"));
-                    int w_curs=FlashDrive_listView.Items[n].Bounds.Size.Width;
-                    w = w_curs > w ? w_curs : w;
+                    int itemWidth=FlashDrive_listView.Items[n].Bounds.Size.Width;
+                    w = itemWidth > w ? itemWidth : w;
                     h += FlashDrive_listView.Items[n].Bounds.Size.Height;
                     // n counts listed drives only, so pathList[n] always matches list item n.
                     pathList[n++] = item.Name;
@@ -60,7 +60,7 @@ namespace ElvoTec
 
             // Centers the dialog over the main window, e.g. main X 100, main width 800 and dialog
             // width 200 give X 400.
-            Location = new Point((int)(MainLocation.X+ (MainSize.Width- Size.Width)/2), (int)(MainLocation.Y + (MainSize.Height - Size.Height) / 2));
+            Location = new Point((MainLocation.X+ (MainSize.Width- Size.Width)/2), (MainLocation.Y + (MainSize.Height - Size.Height) / 2));
         }
 
         private void FlashDrive_listView_MouseMove(object sender, MouseEventArgs e)

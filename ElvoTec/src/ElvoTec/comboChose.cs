@@ -99,7 +99,7 @@ namespace ElvoTec
             FormBorderStyle = FormBorderStyle.None;
             Size = new Size(autoLocationYPanel1.Size.Width + 10, autoLocationYPanel1.Size.Height + 10);
             FormBorderStyle = FormBorderStyle.Fixed3D;
-            Location = new Point((int)(MainLocation.X + (MainSize.Width - Size.Width) / 2), (int)(MainLocation.Y + (MainSize.Height - Size.Height) / 2));
+            Location = new Point((MainLocation.X + (MainSize.Width - Size.Width) / 2), (MainLocation.Y + (MainSize.Height - Size.Height) / 2));
 
             TextSet();
         }

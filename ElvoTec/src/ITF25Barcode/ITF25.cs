@@ -13,7 +13,7 @@ namespace ITF25Barcode
         private string[] ITF25_Code = new string[] { "NNWWN", "WNNNW", "NWNNW", "WWNNN", "NNWNW", "WNWNN", "NWWNN", "NNNWW", "WNNWN", "NWNWN" };
         private string _sCode;
         private string _sCheckDigit;
-        private string _sQuiteZone = "0000000000";
+        private string _sQuietZone = "0000000000";
         private string _sLead = "1010";
         private string _sTail = "1101";
 
@@ -42,8 +42,8 @@ namespace ITF25Barcode
         /// <returns>The barcode image</returns>
         public Bitmap DrawItf25Bitmap(bool isDisplay, string value, float scale, int width, int height, float dpiX, bool isShowCheckDigit)
         {
-            Bitmap MyBitmap = new Bitmap(width, height);
-            Graphics g = Graphics.FromImage(MyBitmap);
+            Bitmap bitmap = new Bitmap(width, height);
+            Graphics g = Graphics.FromImage(bitmap);
 
             //1. Always clear everything and set to white first
             g.FillRectangle(Brushes.White, new Rectangle(0, 0, width, height));
@@ -82,7 +82,7 @@ namespace ITF25Barcode
 
             //3. Clean up and return Bitmap
             g.Dispose();
-            return MyBitmap;
+            return bitmap;
         }
 
         /// <summary>Draw an ITF-25 barcode image</summary>
@@ -100,14 +100,14 @@ namespace ITF25Barcode
             float fLineHeight = this.Height * this.Scale - 4.0F * fLineWidth;
             // The state is saved because PageUnit and PageScale are changed below. It is restored
             // at the end so the caller's Graphics comes back as it was sent in.
-            GraphicsState OldState = g.Save();
+            GraphicsState oldState = g.Save();
 
             /// Set the unit of work to inches
             g.PageUnit = GraphicsUnit.Inch;
             g.PageScale = 1.0f;
 
             /// Some fonts and brushes that will be used a fair bit
-            SolidBrush Brush = new SolidBrush(Color.Black);
+            SolidBrush brush = new SolidBrush(Color.Black);
 
 
             /// Build the barcode data string
@@ -123,7 +123,7 @@ namespace ITF25Barcode
             }
             // The quiet zone appears at both ends because placeholder {0} is used twice. Each
             // quiet-zone character is one module of white.
-            sb.AppendFormat("{0}{1}{2}{3}{0}", _sQuiteZone, _sLead, ConvertToDigitPatterns(sValue), _sTail);
+            sb.AppendFormat("{0}{1}{2}{3}{0}", _sQuietZone, _sLead, ConvertToDigitPatterns(sValue), _sTail);
 
             string barCodes = sb.ToString();
             /// Measure and draw the supporting text.  Retain each portion so we can add to the total width
@@ -131,22 +131,20 @@ namespace ITF25Barcode
 
             /// Draw the tall lines
             float x = widthImage / 2 - (sb.Length / 2) * fLineWidth; /// Start at white space
-            float firstX = x;
             float fBarY = 0.01F;
-            float endX = 0;
 
             for (int i = 0; i < sb.Length; i++)
             {
                 if (barCodes.Substring(i, 1) == "1")
                 {
                     if (IsDisplayLabel)
-                        g.FillRectangle(Brush,
+                        g.FillRectangle(brush,
                                         x,
                                         fBarY,
                                         fLineWidth,
-                                        (float)(fLineHeight - fTextHeight));
+                                        (fLineHeight - fTextHeight));
                     else
-                        g.FillRectangle(Brush,
+                        g.FillRectangle(brush,
                                        x,
                                        fBarY,
                                        fLineWidth,
@@ -155,8 +153,6 @@ namespace ITF25Barcode
                 }
 
                 x += fLineWidth;
-                // endX ends up at the right edge of the last module.
-                endX = x; /// Track the last position
 
             }
             if (IsDisplayLabel)
@@ -167,16 +163,16 @@ namespace ITF25Barcode
                 float y = fBarY + (fLineHeight - fTextHeight) + 1.0F * fLineWidth;
                 g.DrawString(sValue,
                              drawFont,
-                             Brush,
+                             brush,
                              new PointF(x, y));
 
             }
-            Brush.Dispose();
+            brush.Dispose();
             drawFont.Dispose();
 
             /// Reset the graphics state so that the caller gets back
             /// what they sent in, intact
-            g.Restore(OldState);
+            g.Restore(oldState);
         }
 
         /// <summary>Convert Number to digit patterns </summary>
@@ -190,7 +186,7 @@ namespace ITF25Barcode
             // makes int.Parse throw.
             for (int i = 0; i < inputNumber.Length; i = i + 2)
             {
-                bool firstOrTrue = true;
+                bool isBar = true;
                 string a = ITF25_Code[int.Parse(inputNumber[i].ToString())];
                 string b = ITF25_Code[int.Parse(inputNumber[i + 1].ToString())];
                 string ab = "";
@@ -205,14 +201,14 @@ namespace ITF25Barcode
                     b = b.Substring(1);
                 }
 
-                foreach (char inputNumbe in ab)
+                foreach (char element in ab)
                 {
                     // Positions alternate bar and space, starting with a bar. A narrow element (N)
                     // is one module and a wide element (W) is two, so every digit pair always
                     // yields 14 modules.
-                    if (firstOrTrue)
+                    if (isBar)
                     {
-                        if (inputNumbe == 'N')
+                        if (element == 'N')
                             sb.Append("1");
                         else
                             sb.Append("11");
@@ -220,13 +216,13 @@ namespace ITF25Barcode
                     }
                     else
                     {
-                        if (inputNumbe == 'N')
+                        if (element == 'N')
                             sb.Append("0");
                         else
                             sb.Append("00");
                     }
 
-                    firstOrTrue = !firstOrTrue;
+                    isBar = !isBar;
                 }
 
 
