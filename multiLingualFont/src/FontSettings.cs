@@ -12,10 +12,10 @@ namespace multiLingualFont
         private static float FontSize = 10f;
         private static FontStyle FontStyle = FontStyle.Regular;
 
-        private static string fontsFoder1 = "SOFTWARE";
-        private static string fontsFoder2 = "SOLVODOR";
-        private static string fontsFoder3 = "MULTI_LINGUAL_FONT";
-        private static string fontsHotkeysPath = fontsFoder1 + "\\" + fontsFoder2 + "\\" + fontsFoder3;
+        private static string fontsFolder1 = "SOFTWARE";
+        private static string fontsFolder2 = "SOLVODOR";
+        private static string fontsFolder3 = "MULTI_LINGUAL_FONT";
+        private static string fontsKeyPath = fontsFolder1 + "\\" + fontsFolder2 + "\\" + fontsFolder3;
 
         private Font font = null;
 
@@ -44,12 +44,12 @@ namespace multiLingualFont
 
             try
             {
-                RegistryKey fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
+                RegistryKey fontsKey = Registry.CurrentUser.OpenSubKey(fontsKeyPath, true);
 
-                if (fontsHotkeys != null)
+                if (fontsKey != null)
                 {
-                    FontArguments = fontsHotkeys.GetValue("FontName").ToString() + "," + fontsHotkeys.GetValue("FontStyle").ToString() + "," + fontsHotkeys.GetValue("FontSize").ToString();
-                    fontsHotkeys.Close();
+                    FontArguments = fontsKey.GetValue("FontName").ToString() + "," + fontsKey.GetValue("FontStyle").ToString() + "," + fontsKey.GetValue("FontSize").ToString();
+                    fontsKey.Close();
                 }
             }
             catch
@@ -68,21 +68,21 @@ namespace multiLingualFont
 
             try
             {
-                RegistryKey fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
+                RegistryKey fontsKey = Registry.CurrentUser.OpenSubKey(fontsKeyPath, true);
 
-                if (fontsHotkeys != null)
+                if (fontsKey != null)
                 {
 
                     // Throws if a value is missing or unparsable; the empty catch then returns
                     // null, so the caller rewrites defaults.
-                    FontName = fontsHotkeys.GetValue("FontName").ToString();
-                    FontStyle = (FontStyle)Enum.Parse(typeof(FontStyle), fontsHotkeys.GetValue("FontStyle").ToString(), true);
+                    FontName = fontsKey.GetValue("FontName").ToString();
+                    FontStyle = (FontStyle)Enum.Parse(typeof(FontStyle), fontsKey.GetValue("FontStyle").ToString(), true);
                     // Parsed with the current culture; OK_button_Click stores a float, which a
                     // culture using a decimal comma would read back differently.
-                    FontSize = float.Parse(fontsHotkeys.GetValue("FontSize").ToString());
+                    FontSize = float.Parse(fontsKey.GetValue("FontSize").ToString());
 
                     font = new Font(FontName, FontSize, FontStyle);
-                    fontsHotkeys.Close();
+                    fontsKey.Close();
                 }
             }
             catch
@@ -101,27 +101,27 @@ namespace multiLingualFont
         /// </summary>
         private Font setDefaultFont()
         {
-            RegistryKey fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
+            RegistryKey fontsKey = Registry.CurrentUser.OpenSubKey(fontsKeyPath, true);
 
-            if (fontsHotkeys == null)
+            if (fontsKey == null)
             {
                 #region 寫入登錄檔(子機碼)
                 // Assumes HKCU\SOFTWARE exists; a null here throws out of the Load handler.
-                fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsFoder1, true);
-                if (!fontsHotkeys.GetSubKeyNames().Contains(fontsFoder2))
+                fontsKey = Registry.CurrentUser.OpenSubKey(fontsFolder1, true);
+                if (!fontsKey.GetSubKeyNames().Contains(fontsFolder2))
                 {
-                    fontsHotkeys.CreateSubKey(fontsFoder2).Close();
+                    fontsKey.CreateSubKey(fontsFolder2).Close();
                 }
-                fontsHotkeys.Close();
+                fontsKey.Close();
 
-                fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsFoder1 + "\\" + fontsFoder2, true);
-                if (!fontsHotkeys.GetSubKeyNames().Contains(fontsFoder3))
+                fontsKey = Registry.CurrentUser.OpenSubKey(fontsFolder1 + "\\" + fontsFolder2, true);
+                if (!fontsKey.GetSubKeyNames().Contains(fontsFolder3))
                 {
-                    fontsHotkeys.CreateSubKey(fontsFoder3).Close();
+                    fontsKey.CreateSubKey(fontsFolder3).Close();
                 }
-                fontsHotkeys.Close();
+                fontsKey.Close();
                 #endregion
-                fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
+                fontsKey = Registry.CurrentUser.OpenSubKey(fontsKeyPath, true);
             }
 
             #region 設定字型
@@ -139,12 +139,12 @@ namespace multiLingualFont
                 }
             }
 
-            fontsHotkeys.SetValue("FontName", fontFamily.Name); //字型
-            fontsHotkeys.SetValue("FontStyle", FontStyle.ToString()); //字體樣式
+            fontsKey.SetValue("FontName", fontFamily.Name); //字型
+            fontsKey.SetValue("FontStyle", FontStyle.ToString()); //字體樣式
             // Stored as a double, while OK_button_Click stores a float; getHotKeyFont reads either
             // back through ToString.
-            fontsHotkeys.SetValue("FontSize", 10d); //字號大小
-            fontsHotkeys.Close();
+            fontsKey.SetValue("FontSize", 10d); //字號大小
+            fontsKey.Close();
 
             FontName = fontFamily.Name;
             FontSize = 10f;
@@ -172,9 +172,9 @@ namespace multiLingualFont
             FontName_comboBox.Items.Clear();
 
             #region 讀取系統所有字型
-            foreach (FontFamily Font in FontFamily.Families)
+            foreach (FontFamily family in FontFamily.Families)
             {
-                FontName_comboBox.Items.Add(Font.Name);
+                FontName_comboBox.Items.Add(family.Name);
             }
             #endregion
 
@@ -211,11 +211,11 @@ namespace multiLingualFont
             // size so the other box can change alone.
             FontName = FontName_comboBox.Text == string.Empty ? FontName : FontName_comboBox.Text;
 
-            FontFamily new_Font = new FontFamily(FontName);
+            FontFamily newFontFamily = new FontFamily(FontName);
 
             foreach (FontStyle value in Enum.GetValues(typeof(FontStyle))) //選取字型之後,所對應到的 style(regular, bold , italic , underline , strike )
             {
-                if (new_Font.IsStyleAvailable(value))
+                if (newFontFamily.IsStyleAvailable(value))
                 {
                     FontStyle = value;
                     break;
@@ -228,7 +228,7 @@ namespace multiLingualFont
             #endregion
 
             // Built from the new family so the style checked above is one it supports.
-            font = new Font(new_Font, FontSize, FontStyle);
+            font = new Font(newFontFamily, FontSize, FontStyle);
 
             #region 控制項字型
             this.updateControl();
@@ -243,14 +243,14 @@ namespace multiLingualFont
             #region 寫入登錄檔
             // Saves only if the key exists, which Load ensures by creating it when nothing is
             // saved.
-            RegistryKey fontsHotkeys = Registry.CurrentUser.OpenSubKey(fontsHotkeysPath, true);
+            RegistryKey fontsKey = Registry.CurrentUser.OpenSubKey(fontsKeyPath, true);
 
-            if (fontsHotkeys != null)
+            if (fontsKey != null)
             {
-                fontsHotkeys.SetValue("FontName", FontName); //字型
-                fontsHotkeys.SetValue("FontStyle", FontStyle.ToString()); //字體樣式
-                fontsHotkeys.SetValue("FontSize", FontSize); //字號大小
-                fontsHotkeys.Close();
+                fontsKey.SetValue("FontName", FontName); //字型
+                fontsKey.SetValue("FontStyle", FontStyle.ToString()); //字體樣式
+                fontsKey.SetValue("FontSize", FontSize); //字號大小
+                fontsKey.Close();
             }
             #endregion
 
