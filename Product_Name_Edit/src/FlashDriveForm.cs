@@ -81,7 +81,7 @@ namespace Product_Name_Edit
         {
 
             int MaxWidth = 0; //計算Form見寬高顯示
-            int MaxHeigh = 0;
+            int MaxHeight = 0;
             int j = 0;
 
             FlashDrive_listView.Items.Clear();
@@ -109,7 +109,7 @@ namespace Product_Name_Edit
                     FlashDrive_listView.Items.Add(new ListViewItem(item.VolumeLabel+"("+item.Name.Split('\\')[0]+")", "FlashDrive")); //讀隨身碟label名
                     if ((FlashDrive_listView.Items[j].Bounds.Size.Width) > MaxWidth)
                         MaxWidth = FlashDrive_listView.Items[j].Bounds.Size.Width;
-                    MaxHeigh += FlashDrive_listView.Items[j].Bounds.Size.Height;
+                    MaxHeight += FlashDrive_listView.Items[j].Bounds.Size.Height;
                     // pathList[j] is set in the same order the items were added, so an item's
                     // Index finds its drive path on click.
                     pathList[j] = item.Name;
@@ -117,7 +117,7 @@ namespace Product_Name_Edit
                 }
             }
 
-            Size = new Size(MaxWidth + 20, MaxHeigh+40);
+            Size = new Size(MaxWidth + 20, MaxHeight+40);
 
             if (FlashDrive_listView.Items.Count == 0) //若隨身碟為空
             {
