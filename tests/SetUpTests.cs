@@ -36,7 +36,7 @@ public class SetUpTests
     static int Main(string button, Action<Form> form1, params string[] args)
     {
         shown.Clear();
-        Ui.Set(SetUpProgram, "ReturnStr", 0);
+        Ui.Set(SetUpProgram, "ReturnCode", 0);
         Ui.Set(SetUpProgram, "printer_count", (byte)0); // a static of Program, counted once a process
         Ui.Watch((f, text) =>
         {
@@ -206,13 +206,13 @@ public class SetUpTests
         Registry.LocalMachine.CreateSubKey(PortsKey).Dispose();
         Identified("SP1V#", "V0012", form =>
         {
-            Assert.True(Ui.Get<bool>(form, "ProtocalTest"));
+            Assert.True(Ui.Get<bool>(form, "ProtocolTest"));
             Assert.Equal("COM9:", StoredPort());
             Assert.Equal("19200,n,8,1,x", Registry.LocalMachine.OpenSubKey(PortsKey).GetValue("COM9:"));
         });
-        Identified("XXXXX", "V0012", form => Assert.False(Ui.Get<bool>(form, "ProtocalTest")));
+        Identified("XXXXX", "V0012", form => Assert.False(Ui.Get<bool>(form, "ProtocolTest")));
         Identified("GP58V", "V0006", form => Assert.StartsWith(" Your Printer F/W Version is:  V0006", Ui.Messages.Single()));
-        Identified("GP58V", "V0008", form => Assert.True(Ui.Get<bool>(form, "ProtocalTest")));
+        Identified("GP58V", "V0008", form => Assert.True(Ui.Get<bool>(form, "ProtocolTest")));
     }
 
     [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO.Ports;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -17,7 +16,7 @@ namespace WindowsFormsApplication1
     public partial class Form1 : Form
     {
         //定義接收事件的delegate
-        public delegate void PortScan_Invoke(byte i, byte j);
+        public delegate void PortScan_Invoke(byte portIndex, byte brIndex);
 
         /// <summary>
         /// Form1_Load appends this to the window title.
@@ -240,8 +239,8 @@ namespace WindowsFormsApplication1
         private byte printer_count;
         private byte port_count;
 
-        private bool ProtocalTest;
-        private bool ProtocalTestEnable;
+        private bool ProtocolTest;
+        private bool ProtocolTestEnable;
 
         private string PrinterName_ModelName;
         private string PrinterName_SystemVer;
@@ -251,7 +250,7 @@ namespace WindowsFormsApplication1
         private bool IsComPortOccupied;
         private string ComPortOccupied_Name;
 
-        private bool IsGP58PrinterExited;
+        private bool IsGP58PrinterExisting;
 
         private byte OsType_Index;
 
@@ -267,10 +266,10 @@ namespace WindowsFormsApplication1
         /// </summary>
         private const string INI_Name = "\\SP Set Up.ini";
 
-        private bool IsPortScaning = false;
+        private bool IsPortScanning = false;
         private int PortScanCount;
 
-        private bool IsUSBPortPulgIn;
+        private bool IsUSBPortPlugIn;
 
         /// <summary>
         /// Queue ports that DeletePrinterPort tries, in this order, to free a port before deleting
@@ -279,7 +278,7 @@ namespace WindowsFormsApplication1
         private string[] LPT_PortArray = { "LPT1:", "LPT2:", "LPT3:" };
 
 
-        private Thread myNewThread;
+        private Thread TimeOutThread;
 
 
         /// <summary>
@@ -287,7 +286,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private byte[] tmpbyte = new Byte[1024];
         private byte[] Buff_PRNSearchedIndex = new byte[10];
-        private int temp1;
+        private int SystemVer_Value;
         private byte Port_Index;
         private byte BR_Index;
         public Form1()
@@ -319,8 +318,6 @@ namespace WindowsFormsApplication1
             label18.BackColor = form_color;
 
 
-            Assembly helloPluginCode = Assembly.LoadFile(Application.ExecutablePath);
-            AssemblyName pluginName = new AssemblyName(helloPluginCode.FullName);
             Text+= AP_Version;
 
             ManagementObjectSearcher osSearcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
@@ -409,21 +406,21 @@ namespace WindowsFormsApplication1
             port_count = 0;
             GetSerialPort();
             GetPrinterPort();
-            addGrandButton();
+            addPrinterList();
 
         }
 
         private void AutoScan_Start()
         {
             // Called from Shown, so the form is on screen before any scan message box. Both modes
-            // require the queue to exist (IsGP58PrinterExited, set by addGrandButton during Load),
+            // require the queue to exist (IsGP58PrinterExisting, set by addPrinterList during Load),
             // and otherwise the application closes. A mode other than "USB" or "COM" also closes
             // it.
             if (Connect_Mode == "USB")
             {
                 label17.Visible = false;
                 label18.Text = "Connect printer to PC then power on.";
-                if (IsGP58PrinterExited == false)
+                if (IsGP58PrinterExisting == false)
                 {
                     MessageBox.Show("Smart Printer isn't found!", "Smart Printer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     SerialPort_Close();
@@ -433,7 +430,7 @@ namespace WindowsFormsApplication1
 
                 button4.Enabled = false;
                 button4.Text = "Auto\nScanning";
-                IsPortScaning = true;
+                IsPortScanning = true;
                 PortScanCount = 0;
 
                 // If the virtual port is not registered yet, timer2_Tick keeps polling every 2
@@ -450,15 +447,15 @@ namespace WindowsFormsApplication1
                 label17.Visible = true;
                 button_PrinterScan.Enabled = false;
                 button_PrinterScan.Text = "Auto\nScanning";
-                IsPortScaning = true;
+                IsPortScanning = true;
                 PortScanCount = 0;
 
-                // Rebuilds the port and printer lists, so IsGP58PrinterExited reflects the current
+                // Rebuilds the port and printer lists, so IsGP58PrinterExisting reflects the current
                 // queues.
                 RS232_refresh();
 
 
-                if (IsGP58PrinterExited == false)
+                if (IsGP58PrinterExisting == false)
                 {
                     MessageBox.Show("Smart Printer isn't found!", "Smart Printer", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     SerialPort_Close();
@@ -471,14 +468,14 @@ namespace WindowsFormsApplication1
                     ExpectTimeOutms = 1000;
                     TimeThreadStop = false;
 
-                    if (myNewThread == null)
+                    if (TimeOutThread == null)
                     {
-                        myNewThread = new Thread(() => MyMethod());
+                        TimeOutThread = new Thread(() => TimeOutWatch());
 
-                        myNewThread.Priority = ThreadPriority.Highest;
+                        TimeOutThread.Priority = ThreadPriority.Highest;
                         sw.Reset();
                         sw.Start();
-                        myNewThread.Start();
+                        TimeOutThread.Start();
                     }
                 }
 
@@ -490,8 +487,8 @@ namespace WindowsFormsApplication1
 
                 richTextBox3.Clear();
                 richTextBox3.AppendText("Serial Port Sacn Start-up....\r\n");
-                ProtocalTest = false;
-                ProtocalTestEnable = false;
+                ProtocolTest = false;
+                ProtocolTestEnable = false;
 
 
                 Port_Index = 0;
@@ -521,12 +518,12 @@ namespace WindowsFormsApplication1
             // Reads Mode from the [Connect Mode] section of the INI file next to the executable.
             // The buffer holds size (10) characters including the terminating NUL, so at most 9
             // are returned. A missing file or key yields "", which hides button5.
-            StringBuilder temp = new StringBuilder(size);
+            StringBuilder mode = new StringBuilder(size);
 
-            String tmppath = Application.StartupPath + INI_Name;
+            String iniPath = Application.StartupPath + INI_Name;
 
-            GetPrivateProfileString("Connect Mode", "Mode", "", temp, size, tmppath);
-            Connect_Mode = Convert.ToString(temp);
+            GetPrivateProfileString("Connect Mode", "Mode", "", mode, size, iniPath);
+            Connect_Mode = Convert.ToString(mode);
 
             button5.ImageList = imageList1;
             if (Connect_Mode == "USB")
@@ -806,42 +803,42 @@ namespace WindowsFormsApplication1
             // Characters 1 to 4 of the system version are read as hex digits (A-F count as 10-15,
             // and lower case is upper-cased first), but they are weighted 1000, 100, 10 and 1. For
             // characters "0012" these four steps add 0 + 0 + 10 + 2 = 12.
-            temp1 = 0;
+            SystemVer_Value = 0;
             char mychar;
             mychar = Convert.ToChar(PrinterName_SystemVer.Substring(1, 1).ToUpper());
             if (mychar >= 0x41)
             {
                 mychar = (char)(mychar - 0x41);
-                temp1 = temp1 + ((mychar + 10)) * 1000;
+                SystemVer_Value = SystemVer_Value + ((mychar + 10)) * 1000;
             }
             else
             {
                 mychar = (char)(mychar - 0x30);
-                temp1 = temp1 + (mychar) * 1000;
+                SystemVer_Value = SystemVer_Value + (mychar) * 1000;
             }
 
             mychar = Convert.ToChar(PrinterName_SystemVer.Substring(2, 1).ToUpper());
             if (mychar >= 0x41)
             {
                 mychar = (char)(mychar - 0x41);
-                temp1 = temp1 + ((mychar + 10)) * 100;
+                SystemVer_Value = SystemVer_Value + ((mychar + 10)) * 100;
             }
             else
             {
                 mychar = (char)(mychar - 0x30);
-                temp1 = temp1 + (mychar) * 100;
+                SystemVer_Value = SystemVer_Value + (mychar) * 100;
             }
 
             mychar = Convert.ToChar(PrinterName_SystemVer.Substring(3, 1).ToUpper());
             if (mychar >= 0x41)
             {
                 mychar = (char)(mychar - 0x41);
-                temp1 = temp1 + ((mychar + 10)) * 10;
+                SystemVer_Value = SystemVer_Value + ((mychar + 10)) * 10;
             }
             else
             {
                 mychar = (char)(mychar - 0x30);
-                temp1 = temp1 + (mychar) * 10;
+                SystemVer_Value = SystemVer_Value + (mychar) * 10;
             }
 
             mychar = Convert.ToChar(PrinterName_SystemVer.Substring(4, 1).ToUpper());
@@ -849,12 +846,12 @@ namespace WindowsFormsApplication1
             if (mychar >= 0x41)
             {
                 mychar = (char)(mychar - 0x41);
-                temp1 = temp1 + ((mychar + 10));
+                SystemVer_Value = SystemVer_Value + ((mychar + 10));
             }
             else
             {
                 mychar = (char)(mychar - 0x30);
-                temp1 = temp1 + (mychar);
+                SystemVer_Value = SystemVer_Value + (mychar);
             }
 
             richTextBox3.AppendText("    System Version: " + PrinterName_SystemVer.Substring(1, 4) + "\r\n");
@@ -862,7 +859,7 @@ namespace WindowsFormsApplication1
             // Firmware of the first two listed models is refused when the value is at or below
             // their thresholds, 12 and 7. The form hides, the user is told, and the application
             // closes without touching the printer queue.
-            if ((PrinterName_ModelName == "PELSARIA3" && temp1 <= 12) || (PrinterName_ModelName == "GP58V" && temp1 <= 7))
+            if ((PrinterName_ModelName == "PELSARIA3" && SystemVer_Value <= 12) || (PrinterName_ModelName == "GP58V" && SystemVer_Value <= 7))
             {
                 if (backgroundWorker1.WorkerSupportsCancellation == true)
                 {
@@ -888,20 +885,20 @@ namespace WindowsFormsApplication1
                 case "SP1V#":
                 case "SP1VE":
                 case "SP1VR":
-                    ProtocalTest = true;
+                    ProtocolTest = true;
                     break;
 
                 default:
-                    ProtocalTest = false;
-                    ProtocalTestEnable = false;
+                    ProtocolTest = false;
+                    ProtocolTestEnable = false;
                     ScanOK_PortName = "";
                     break;
 
                     // end switch
             }
 
-            richTextBox3.AppendText("    Protocal Test: " + (ProtocalTest == true ? " PASS " : " NG") + "\r\n");
-            if (ProtocalTest == true)
+            richTextBox3.AppendText("    Protocal Test: " + (ProtocolTest == true ? " PASS " : " NG") + "\r\n");
+            if (ProtocolTest == true)
             {
               IsComPortOccupied = false;
               // Queue port names carry a trailing colon, so "COM3" becomes "COM3:".
@@ -923,7 +920,7 @@ namespace WindowsFormsApplication1
         /// Runs on a background thread that is started after each successful open. It reads one
         /// byte at a time into tmpbyte. Bytes past its 1024th slot are dropped and not counted, so
         /// RS232_RX_Cnt never exceeds 1024. The loop ends only when the port is closed. It then
-        /// sets TimeThreadStop, so a waiting MyMethod exits without moving the scan on.
+        /// sets TimeThreadStop, so a waiting TimeOutWatch exits without moving the scan on.
         /// </summary>
         private void RS232RxFun()
         {
@@ -947,7 +944,7 @@ namespace WindowsFormsApplication1
                             // until the whole count is in, so a partial reply is never passed on.
                             if ((serialPort1.BytesToRead == 0))
                             {
-                                ProtocalTestEnable = false;
+                                ProtocolTestEnable = false;
                                 if (tmpbyte[0] == 0x00)
                                 {
                                     if (tmpbyte[1] == 0x7f)
@@ -996,7 +993,7 @@ namespace WindowsFormsApplication1
 
             TimeThreadStop = true;
             sw.Stop();
-            ProtocalTestEnable = false;
+            ProtocolTestEnable = false;
         }
 
         /// <summary>
@@ -1005,7 +1002,7 @@ namespace WindowsFormsApplication1
         /// stored from index 0. Whether or not the write succeeds, the watchdog is armed unless
         /// ExpectTimeOutms is 0.
         /// </summary>
-        private void SerialPort_PotocolTestComd()
+        private void SerialPort_ProtocolTestCommand()
         {
             byte[] buffer = new byte[2];
             if (serialPort1.IsOpen == true)
@@ -1024,14 +1021,14 @@ namespace WindowsFormsApplication1
                     {
                         TimeThreadStop = false;
 
-                        if (myNewThread == null)
+                        if (TimeOutThread == null)
                         {
-                            myNewThread = new Thread(() => MyMethod());
+                            TimeOutThread = new Thread(() => TimeOutWatch());
 
-                            myNewThread.Priority = ThreadPriority.Highest;
+                            TimeOutThread.Priority = ThreadPriority.Highest;
                             sw.Reset();
                             sw.Start();
-                            myNewThread.Start();
+                            TimeOutThread.Start();
                         }
                     }
                     return;
@@ -1043,20 +1040,20 @@ namespace WindowsFormsApplication1
             {
                 TimeThreadStop = false;
 
-                if (myNewThread == null)
+                if (TimeOutThread == null)
                 {
-                    myNewThread = new Thread(() => MyMethod());
+                    TimeOutThread = new Thread(() => TimeOutWatch());
 
-                    myNewThread.Priority = ThreadPriority.Highest;
+                    TimeOutThread.Priority = ThreadPriority.Highest;
                     sw.Reset();
                     sw.Start();
-                    myNewThread.Start();
+                    TimeOutThread.Start();
                 }
             }
         }
 
         //逾時跳出的情況
-        private void MyMethod()
+        private void TimeOutWatch()
         {
             PortScan_Invoke PT_Scan = new PortScan_Invoke(SerialPort_Scan);
             while (sw.Elapsed.TotalMilliseconds < ExpectTimeOutms && TimeThreadStop == false)
@@ -1066,7 +1063,7 @@ namespace WindowsFormsApplication1
             if (TimeThreadStop == false)
             {
                 RS232_RX_Cnt = 0;
-                ProtocalTestEnable = false;
+                ProtocolTestEnable = false;
 
                 //***********
                 // 換 baudrate 次數
@@ -1093,9 +1090,9 @@ namespace WindowsFormsApplication1
                 if (port_count >= 1)
                 {
                     // This is not the UI thread, and SerialPort_Scan touches controls, so the call
-                    // is posted with BeginInvoke. The posted call aborts myNewThread and sets it
+                    // is posted with BeginInvoke. The posted call aborts TimeOutThread and sets it
                     // to null. That is what lets the next attempt start a fresh watchdog, because
-                    // every start site creates one only when myNewThread is null.
+                    // every start site creates one only when TimeOutThread is null.
                     this.BeginInvoke(PT_Scan, Port_Index, BR_Index);
                 }
                 TimeThreadStop = true;
@@ -1105,10 +1102,10 @@ namespace WindowsFormsApplication1
 
         //Port: 輸入目前有幾個port可使用
         //BR  : 輸入BaudRate Comand
-        //ProtocalTestEnable : 在按下測試後就發傳票
-        //ProtocalTest       : 都沒有作用的話,需設定為初始為 "true"
+        //ProtocolTestEnable : 在按下測試後就發傳票
+        //ProtocolTest       : 都沒有作用的話,需設定為初始為 "true"
 
-        private void SerialPort_Scan(byte i, byte j)
+        private void SerialPort_Scan(byte portIndex, byte brIndex)
         {
 
             if (IsComPortOccupied == true)
@@ -1121,30 +1118,30 @@ namespace WindowsFormsApplication1
             }
 
             // The previous watchdog must be gone before a new one can start, because every start
-            // site creates a thread only when myNewThread is null.
-            if (myNewThread != null)
+            // site creates a thread only when TimeOutThread is null.
+            if (TimeOutThread != null)
             {
-                myNewThread.Abort();
-                myNewThread = null;
+                TimeOutThread.Abort();
+                TimeOutThread = null;
             }
 
             // While no query is pending, the port and baud rate are logged and shown. The port
-            // header is logged only on its first baud rate (j == 0).
-            if (ProtocalTestEnable == false)
+            // header is logged only on its first baud rate (brIndex == 0).
+            if (ProtocolTestEnable == false)
             {
-                if (j == 0)
+                if (brIndex == 0)
                 {
-                    richTextBox3.AppendText("Port " + Convert.ToString(i) + ".)   " + SerialPortList[i].port_number + "\r\n");
-                    comboBox1.Text = SerialPortList[i].port_number;
+                    richTextBox3.AppendText("Port " + Convert.ToString(portIndex) + ".)   " + SerialPortList[portIndex].port_number + "\r\n");
+                    comboBox1.Text = SerialPortList[portIndex].port_number;
                 }
 
-                richTextBox3.AppendText("    BaudRate: " + Convert.ToString(SetBaudRate[j]) + "\r\n");
-                textBox_port.Text = SerialPortList[i].port_number;
-                textBox_BR.Text = Convert.ToString(SetBaudRate[j]);
+                richTextBox3.AppendText("    BaudRate: " + Convert.ToString(SetBaudRate[brIndex]) + "\r\n");
+                textBox_port.Text = SerialPortList[portIndex].port_number;
+                textBox_BR.Text = Convert.ToString(SetBaudRate[brIndex]);
             }
-            richTextBox3.AppendText("    Protocal Test: " + (ProtocalTest == true ? " PASS " : " NG") + "\r\n");
+            richTextBox3.AppendText("    Protocal Test: " + (ProtocolTest == true ? " PASS " : " NG") + "\r\n");
 
-            if (SerialPort_ChangeSetting(SerialPortList[i].port_number, SetBaudRate[j]) == false)
+            if (SerialPort_ChangeSetting(SerialPortList[portIndex].port_number, SetBaudRate[brIndex]) == false)
             {
                 // The first attempt right after installprinter.cmd added the queue gets 3000 ms
                 // instead of 1000 ms.
@@ -1154,19 +1151,19 @@ namespace WindowsFormsApplication1
                     ExpectTimeOutms = 1000;
                 TimeThreadStop = false;
 
-                if (myNewThread == null)
+                if (TimeOutThread == null)
                 {
-                    myNewThread = new Thread(() => MyMethod());
+                    TimeOutThread = new Thread(() => TimeOutWatch());
 
-                    myNewThread.Priority = ThreadPriority.Highest;
+                    TimeOutThread.Priority = ThreadPriority.Highest;
                     sw.Reset();
                     sw.Start();
-                    myNewThread.Start();
+                    TimeOutThread.Start();
                 }
             }
             else
             {
-                PortName_Testing = SerialPortList[i].port_number;
+                PortName_Testing = SerialPortList[portIndex].port_number;
 
                 //Sent 1B54
                 //我们发送命令到打印机，然后会接收到相应的返回参数。发送的前一个字节为一直为0x1b，之后字节详细看下面的列表。
@@ -1177,9 +1174,9 @@ namespace WindowsFormsApplication1
                     ExpectTimeOutms = 3000;
                 else
                     ExpectTimeOutms = 1000;
-                SerialPort_PotocolTestComd();
+                SerialPort_ProtocolTestCommand();
                 // Set after the query is sent. The receive thread clears it once the input drains.
-                ProtocalTestEnable = true;
+                ProtocolTestEnable = true;
             }
 
 
@@ -1197,8 +1194,8 @@ namespace WindowsFormsApplication1
         private void RS232_refresh()
         {
             // Clears the logs and fields, then rebuilds both lists. The counters are zeroed before
-            // each Get call because those methods append. addGrandButton recomputes
-            // IsGP58PrinterExited and reselects the queue.
+            // each Get call because those methods append. addPrinterList recomputes
+            // IsGP58PrinterExisting and reselects the queue.
             richTextBox1.Clear();
             richTextBox2.Clear();
             richTextBox3.Clear();
@@ -1221,7 +1218,7 @@ namespace WindowsFormsApplication1
 
             printer_count = 0;
             GetPrinterPort();
-            addGrandButton();
+            addPrinterList();
 
             Port_Index = 0;
             BR_Index = 0;
@@ -1240,7 +1237,7 @@ namespace WindowsFormsApplication1
             richTextBox2.Clear();
             printer_count = 0;
             GetPrinterPort();
-            addGrandButton();
+            addPrinterList();
         }
 
         private void radioButton_ALL_Click(object sender, EventArgs e)
@@ -1248,7 +1245,7 @@ namespace WindowsFormsApplication1
             richTextBox2.Clear();
             printer_count = 0;
             GetPrinterPort();
-            addGrandButton();
+            addPrinterList();
         }
 
         private void radioButton_Serial_ICT_Click(object sender, EventArgs e)
@@ -1713,15 +1710,15 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// 將printer新增清單
         /// </summary>
-        private void addGrandButton()
+        private void addPrinterList()
         {
-            // Rebuilds comboBox2 in PrinterList order. IsGP58PrinterExited becomes true only when
+            // Rebuilds comboBox2 in PrinterList order. IsGP58PrinterExisting becomes true only when
             // a printer has exactly the name SP1_Printer_Name and the expected driver name; that
             // printer's details then fill the text boxes.
             comboBox2.Text = "";
             comboBox2.Items.Clear();
             comboBox2.BeginUpdate();
-            IsGP58PrinterExited = false;
+            IsGP58PrinterExisting = false;
 
             for (int i = 1; i <= printer_count; i++)
             {
@@ -1731,7 +1728,7 @@ namespace WindowsFormsApplication1
                     && PrinterList[i - 1].driver_name.ToString() == "Smart_Printer")
                 {
 
-                    IsGP58PrinterExited = true;
+                    IsGP58PrinterExisting = true;
 
                     // Setting SelectedIndex raises comboBox2_SelectedIndexChanged, which fills the
                     // same fields from the same entry.
@@ -1758,7 +1755,7 @@ namespace WindowsFormsApplication1
 
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // SelectedIndex indexes PrinterList directly. This holds because addGrandButton adds
+            // SelectedIndex indexes PrinterList directly. This holds because addPrinterList adds
             // the items in PrinterList order.
             textBox_PTR_Name.Text = PrinterList[comboBox2.SelectedIndex].printer_name;
             textBox_Drv_Name.Text = PrinterList[comboBox2.SelectedIndex].driver_name;
@@ -1796,9 +1793,9 @@ namespace WindowsFormsApplication1
             button_PrinterScan.Enabled = false;
             button_PrinterScan.Text = "Auto\nScanning";
 
-            DialogResult result1 = MessageBox.Show("Printer's Port will be set ...\n\n Check and confirm following items :\n\n      (1) Is Printer Power on ?\n\n      (2) Make sure connectiond between PC and Printer ?\n\n      (3) Make sure dip switch 7 is 'ON' ?", "Printer Setting", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+            DialogResult result = MessageBox.Show("Printer's Port will be set ...\n\n Check and confirm following items :\n\n      (1) Is Printer Power on ?\n\n      (2) Make sure connectiond between PC and Printer ?\n\n      (3) Make sure dip switch 7 is 'ON' ?", "Printer Setting", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 
-            if (result1 == DialogResult.No)
+            if (result == DialogResult.No)
             {
                 this.Invoke(new EventHandler(button3_Click));
                 return;
@@ -1823,7 +1820,7 @@ namespace WindowsFormsApplication1
             progressBar1.Maximum = 2000;
             progressBar1.Minimum = 0;
 
-            if (IsGP58PrinterExited == false)
+            if (IsGP58PrinterExisting == false)
             {
                 try
                 {
@@ -1858,13 +1855,13 @@ namespace WindowsFormsApplication1
                         exe = null;
                     }
 
-                    // The printer list is reloaded so that addGrandButton can recompute
-                    // IsGP58PrinterExited from what the script installed.
+                    // The printer list is reloaded so that addPrinterList can recompute
+                    // IsGP58PrinterExisting from what the script installed.
                     if (radioButton_ALL.Checked == true)
                         this.Invoke(new EventHandler(radioButton_ALL_Click));
                     else
                         this.Invoke(new EventHandler(radioButton_ICT_Click));
-                    if (IsGP58PrinterExited == true)
+                    if (IsGP58PrinterExisting == true)
                     {
                         // Gives the first scan attempt the longer 3000 ms timeout.
                         IsAddNewPrinter = true;
@@ -1894,14 +1891,14 @@ namespace WindowsFormsApplication1
                 ExpectTimeOutms = 1000;
                 TimeThreadStop = false;
 
-                if (myNewThread == null)
+                if (TimeOutThread == null)
                 {
-                    myNewThread = new Thread(() => MyMethod());
+                    TimeOutThread = new Thread(() => TimeOutWatch());
 
-                    myNewThread.Priority = ThreadPriority.Highest;
+                    TimeOutThread.Priority = ThreadPriority.Highest;
                     sw.Reset();
                     sw.Start();
-                    myNewThread.Start();
+                    TimeOutThread.Start();
                 }
             }
 
@@ -1912,8 +1909,8 @@ namespace WindowsFormsApplication1
 
             richTextBox3.Clear();
             richTextBox3.AppendText("Serial Port Sacn Start-up....\r\n");
-            ProtocalTest = false;
-            ProtocalTestEnable = false;
+            ProtocolTest = false;
+            ProtocolTestEnable = false;
 
 
             Port_Index = 0;
@@ -1995,7 +1992,7 @@ namespace WindowsFormsApplication1
                             // Cancel the asynchronous operation.
                             backgroundWorker1.CancelAsync();
                         }
-                        IsPortScaning = false;
+                        IsPortScanning = false;
                         this.Hide();
                         MessageBox.Show(" Printer Port setting is OK...\r\n\r\n Printer Driver Installation is Completed !! ", " Printer Port Scan", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         SerialPort_Close();
@@ -2161,7 +2158,7 @@ namespace WindowsFormsApplication1
         }
 
         // 查詢注冊表中是否有過期 port
-        private void SearchExitedPrinterPort(string portName)
+        private void SearchExistingPrinterPort(string portName)
         {
             // Deletes the port when portName is a value name under HKLM ...\Ports. The comparison
             // is exact and case-sensitive, so "COM3" does not match "COM3:". Registry exceptions
@@ -2264,7 +2261,7 @@ namespace WindowsFormsApplication1
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Reached only when the 20 seconds ran out without a cancel, since the success path
-            // cancels the worker first. Setting TimeThreadStop ends a waiting MyMethod, so the
+            // cancels the worker first. Setting TimeThreadStop ends a waiting TimeOutWatch, so the
             // scan does not advance further.
             if (e.Cancelled == false && e.Error == null)
             {
@@ -2279,7 +2276,7 @@ namespace WindowsFormsApplication1
         }
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)//autoscan
         {
-            // Setting TimeThreadStop ends a waiting MyMethod, so it posts no further scan step.
+            // Setting TimeThreadStop ends a waiting TimeOutWatch, so it posts no further scan step.
             e.Cancel = false;
             TimeThreadStop = true;
             sw.Stop();
@@ -2294,7 +2291,7 @@ namespace WindowsFormsApplication1
             // LocationInformation value must equal the text exactly; on later systems FriendlyName
             // must contain it. On a match, PortName is read from the Device Parameters subkey into
             // PortName_VCP. Any exception, such as a missing value or subkey, returns false.
-            Boolean temp = false;
+            Boolean found = false;
 
             Path_VCPforICT = @"SYSTEM\CurrentControlSet\Enum\USB\Vid_0483&Pid_A000\00000000050C";
             try
@@ -2315,12 +2312,12 @@ namespace WindowsFormsApplication1
                                 PortName_VCP = key2.GetValue("PortName").ToString();
                                 richTextBox1.AppendText("Port Name of VCP (ICT Smart Printer) :      " + PortName_VCP + "\r\n");
                                 key2.Close();
-                                temp = true;
+                                found = true;
                             }
                             else
                             {
                                 key.Close();
-                                temp = false;
+                                found = false;
                             }
                             break;
                         case 1:
@@ -2335,20 +2332,20 @@ namespace WindowsFormsApplication1
                                 PortName_VCP = key2.GetValue("PortName").ToString();
                                 richTextBox1.AppendText("Port Name of VCP (ICT Smart Printer) :      " + PortName_VCP + "\r\n");
                                 key2.Close();
-                                temp = true;
+                                found = true;
                             }
                             else
                             {
                                 key.Close();
-                                temp = false;
+                                found = false;
                             }
                             break;
 
                         default:
-                            temp = false;
+                            found = false;
                             break;
                     }
-                    return temp;
+                    return found;
                 }
                 else
                 {
@@ -2366,7 +2363,7 @@ namespace WindowsFormsApplication1
         {
             // "COM5" becomes "COM5:". A Ports entry with the bare name is deleted first. The colon
             // form is then added through the Local Port monitor, assigned to the queue and given
-            // "115200,n,8,1,x". Afterwards IsUSBPortPulgIn tells timer2_Tick to wait for the
+            // "115200,n,8,1,x". Afterwards IsUSBPortPlugIn tells timer2_Tick to wait for the
             // printer to be unplugged.
             string comport_name = port_name + ":";
 
@@ -2375,7 +2372,7 @@ namespace WindowsFormsApplication1
             else
                 this.Invoke(new EventHandler(radioButton_ICT_Click));
 
-            SearchExitedPrinterPort(port_name);
+            SearchExistingPrinterPort(port_name);
 
             for (int i = 0; i < printer_count; i++)
             {
@@ -2396,7 +2393,7 @@ namespace WindowsFormsApplication1
                         label17.Visible = false;
                         label18.Visible = false;
                         label15.ForeColor = Color.DarkViolet;
-                        IsUSBPortPulgIn = true;
+                        IsUSBPortPlugIn = true;
                         return;
                     }
 
@@ -2406,12 +2403,12 @@ namespace WindowsFormsApplication1
         private void button4_Click(object sender, EventArgs e)
         {
             // Manual USB scan. Answering No closes the application. ScanPortShow runs only if
-            // IsPortScaning is already false, and the application closes at the end in every case.
+            // IsPortScanning is already false, and the application closes at the end in every case.
             button4.Enabled = false;
             button4.Text = "Auto\nScanning";
-            DialogResult result1 = MessageBox.Show("Printer's Port will be set ...\n\n Check and confirm following items :\n\n      (1) Is Printer Power on ?\n\n      (2) Make sure connectiond between PC and Printer ?\n\n", "Printer Setting", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+            DialogResult result = MessageBox.Show("Printer's Port will be set ...\n\n Check and confirm following items :\n\n      (1) Is Printer Power on ?\n\n      (2) Make sure connectiond between PC and Printer ?\n\n", "Printer Setting", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
 
-            if (result1 == DialogResult.No)
+            if (result == DialogResult.No)
             {
                 SerialPort_Close();
                 Close();
@@ -2422,7 +2419,7 @@ namespace WindowsFormsApplication1
             {
                 PrinterScanOkAndSetPort_new(PortName_VCP);
 
-                if (IsPortScaning == false)
+                if (IsPortScanning == false)
                 {
                     ScanPortShow();
                 }
@@ -2436,19 +2433,19 @@ namespace WindowsFormsApplication1
 
         private void timer2_Tick(object sender, EventArgs e)
         {
-            // Runs every 1000 ms. While IsPortScaning is set, odd ticks show the prompt labels and
+            // Runs every 1000 ms. While IsPortScanning is set, odd ticks show the prompt labels and
             // even ticks hide them, so they blink with a 2-second period. In USB mode every second
             // tick either polls the registry for the virtual port, or, once a port has been
             // assigned, checks whether that port is still listed. When it is gone, the printer has
             // been unplugged and the application finishes.
-            bool j = false;
-            if (IsPortScaning == true)
+            bool isPortListed = false;
+            if (IsPortScanning == true)
             {
                 label16.Text = Convert.ToString(PortScanCount);
                 PortScanCount++;
                 if (Connect_Mode == "USB")
                 {
-                    if (IsUSBPortPulgIn == true)
+                    if (IsUSBPortPlugIn == true)
                     {
                         if ((PortScanCount & 1) == 1)
                         {
@@ -2467,7 +2464,7 @@ namespace WindowsFormsApplication1
                     if (PortScanCount % 2 == 0)
                     {
                         richTextBox3.AppendText("Search count is  :      " + PortScanCount + "\r\n");
-                        if (IsUSBPortPulgIn == false)
+                        if (IsUSBPortPlugIn == false)
                         {
                             if (SearchComPortPos4VCP() == true)
                             {
@@ -2490,12 +2487,12 @@ namespace WindowsFormsApplication1
                                 {
                                     if (SerialPortList[i].port_number.Contains(PortName_VCP))
                                     {
-                                        j = true;
+                                        isPortListed = true;
                                     }
                                 }
-                                if (j == false)
+                                if (isPortListed == false)
                                 {
-                                    IsPortScaning = false;
+                                    IsPortScanning = false;
                                     ScanPortShow();
                                     return;
                                 }
@@ -2503,7 +2500,7 @@ namespace WindowsFormsApplication1
                             }
                             else
                             {
-                                IsPortScaning = false;
+                                IsPortScanning = false;
                                 ScanPortShow();
                                 return;
                             }
@@ -2513,8 +2510,8 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    // In COM mode this only blinks the prompt. MyMethod drives the scan itself.
-                    if (ProtocalTest == false)
+                    // In COM mode this only blinks the prompt. TimeOutWatch drives the scan itself.
+                    if (ProtocolTest == false)
                     {
                         if ((PortScanCount & 1) == 1)
                         {

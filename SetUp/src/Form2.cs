@@ -7,7 +7,7 @@ namespace WindowsFormsApplication1
     /// <summary>
     /// The COM-mode step before the port scan: shows how to connect the printer and its
     /// interface. Next closes it and Form1 follows; Cancel, when started by the installer, sets
-    /// Program.ReturnStr so that Form1 does not open and the installer gets a non-zero exit code.
+    /// Program.ReturnCode so that Form1 does not open and the installer gets a non-zero exit code.
     /// </summary>
     public class Form2 : Form
     {
@@ -57,7 +57,7 @@ namespace WindowsFormsApplication1
         private void Cancel_button_Click(object sender, EventArgs e)
         {
             if (caller == "Installer")
-                Program.ReturnStr = 1;
+                Program.ReturnCode = 1;
             Close();
         }
     }

@@ -15,7 +15,7 @@ namespace WindowsFormsApplication1
         private static extern long WritePrivateProfileString(string section,
         string key,string val, string filePath);
 
-        public static int ReturnStr = 0;
+        public static int ReturnCode = 0;
         /// <summary>
         /// Used as the length of both the StringBuilder and the API call so the two agree.
         /// </summary>
@@ -70,10 +70,10 @@ namespace WindowsFormsApplication1
                         }
                         else
                         {
-                            string strIM1 = "Interface mode is Wrong...\r\n";
-                            strIM1 = strIM1 + "args= " + string.Join(" ", args) + "\r\n";
-                            strIM1 = strIM1 + "Interface Mode= " + Program.Interface_Mode;
-                            MessageBox.Show(strIM1, "Interface setting Fail",
+                            string message = "Interface mode is Wrong...\r\n";
+                            message = message + "args= " + string.Join(" ", args) + "\r\n";
+                            message = message + "Interface Mode= " + Program.Interface_Mode;
+                            MessageBox.Show(message, "Interface setting Fail",
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                     }
@@ -95,10 +95,10 @@ namespace WindowsFormsApplication1
                         }
                         else
                         {
-                            string strIM2 = "Interface mode is Wrong...\r\n";
-                            strIM2 = strIM2 + "args= " + args[0] + "\r\n";
-                            strIM2 = strIM2 + "Interface Mode= " + Program.Interface_Mode;
-                            MessageBox.Show(strIM2, "Interface setting Fail",
+                            string message = "Interface mode is Wrong...\r\n";
+                            message = message + "args= " + args[0] + "\r\n";
+                            message = message + "Interface Mode= " + Program.Interface_Mode;
+                            MessageBox.Show(message, "Interface setting Fail",
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                     }
@@ -116,27 +116,27 @@ namespace WindowsFormsApplication1
                             Application.Run(new Form2(args[0]));
 
                             // Checked only after Form2's message loop has ended, so Form1 opens in
-                            // installer mode only if ReturnStr is still 0 at that point.
-                            if (ReturnStr == 0)
+                            // installer mode only if ReturnCode is still 0 at that point.
+                            if (ReturnCode == 0)
                             {
                                 Application.Run(new Form1());
                             }
                         }
                         else
                         {
-                            string strIM2 = "Interface mode is Wrong...\r\n";
-                            strIM2 = strIM2 + "args= " + args[0] + "\r\n";
-                            strIM2 = strIM2 + "Interface Mode= " + Program.Interface_Mode;
-                            MessageBox.Show(strIM2, "Interface setting Fail",
+                            string message = "Interface mode is Wrong...\r\n";
+                            message = message + "args= " + args[0] + "\r\n";
+                            message = message + "Interface Mode= " + Program.Interface_Mode;
+                            MessageBox.Show(message, "Interface setting Fail",
                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                     }
                     // The return value of Main becomes the process exit code.
-                    return ReturnStr;
+                    return ReturnCode;
                 }
                 else
                 {
-                    return ReturnStr;
+                    return ReturnCode;
                 }
             }
             catch (ManagementException e)
@@ -144,9 +144,9 @@ namespace WindowsFormsApplication1
                 // A WMI failure shows its message and still returns the current code rather than
                 // throwing.
                 MessageBox.Show(e.Message);
-                MessageBox.Show("(5) ReturnStr = "+ ReturnStr.ToString(), "Scan Port Fail",
+                MessageBox.Show("(5) ReturnStr = "+ ReturnCode.ToString(), "Scan Port Fail",
                 MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                return ReturnStr;
+                return ReturnCode;
             }
         }
     }
