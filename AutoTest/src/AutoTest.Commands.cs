@@ -522,13 +522,9 @@ namespace WindowsFormsApplication1
 
             // Duration makes the result absolute, so the order of the two arguments does not
             // matter. The cast to ulong drops the fraction, so 2.9 s becomes 2.
-            TimeSpan ts4 = dateTime1TimeSpan.Subtract(dateTime2TimeSpan).Duration();
+            TimeSpan difference = dateTime1TimeSpan.Subtract(dateTime2TimeSpan).Duration();
 
-            ulong TimeDiff = 0;
-
-            TimeDiff = (ulong)ts4.TotalSeconds;
-
-            return TimeDiff;
+            return (ulong)difference.TotalSeconds;
         }
         private void Start_Test_Click(object sender, EventArgs e)
         {
@@ -653,7 +649,7 @@ namespace WindowsFormsApplication1
                                         }
                                         // The checksum is the XOR of every byte before the last
                                         // one, the same rule the send methods use.
-                                        if (RS232_Checksum == (byte)tmpbyte[RS232_RX_Cnt - 1])
+                                        if (RS232_Checksum == tmpbyte[RS232_RX_Cnt - 1])
                                         {                                           
                                             // A valid reply is the only thing that resets the send
                                             // counter, which timer1_Tick compares with 10 to
@@ -757,10 +753,10 @@ namespace WindowsFormsApplication1
 
             if (File.Exists(AllInOneTool_path))
             {
-                System.Diagnostics.Process pro = new System.Diagnostics.Process();
-                pro.StartInfo.FileName = AllInOneTool_path;
+                System.Diagnostics.Process process = new System.Diagnostics.Process();
+                process.StartInfo.FileName = AllInOneTool_path;
                 // The other tool is started from the application folder, then this process exits.
-                pro.Start();
+                process.Start();
                 Close();
                 Environment.Exit(Environment.ExitCode);
                 InitializeComponent();
@@ -887,48 +883,48 @@ namespace WindowsFormsApplication1
                 // Machine_Ver chooses the panel picture variant. Values not listed, including the
                 // 0 set at test start, use the default pictures.
                 if (Machine_Ver == 3)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_NNx_Green);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_NNx_Green);
                 else if (Machine_Ver == 5 || Machine_Ver == 10 || Machine_Ver == 6 || Machine_Ver == 7 || Machine_Ver == 8)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_VE_Green);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_VE_Green);
                 else if (Machine_Ver == 9)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_VR_Green);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_VR_Green);
                 else
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_Green);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_Green);
             }
             else if (pic == LED_Pic.PanelLED_Red)
             {
                 if (Machine_Ver == 3)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_NNx_Red);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_NNx_Red);
                 else if (Machine_Ver == 5 || Machine_Ver == 10 || Machine_Ver == 6 || Machine_Ver == 7 || Machine_Ver == 8)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_VE_Red);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_VE_Red);
                 else if (Machine_Ver == 9)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_VR_Red);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_VR_Red);
                 else
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_Red);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_Red);
             }
             else if (pic == LED_Pic.PanelLED_OFF)
             {
                 if (Machine_Ver == 3)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_NNx_OFF);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_NNx_OFF);
                 else if (Machine_Ver == 5 || Machine_Ver == 10 || Machine_Ver == 6 || Machine_Ver == 7 || Machine_Ver == 8)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_VE_OFF);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_VE_OFF);
                 else if (Machine_Ver == 9)
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_VR_OFF);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_VR_OFF);
                 else
-                    Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PanelLED_OFF);
+                    Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PanelLED_OFF);
             }
             else if (pic == LED_Pic.PBoard_TicketLED_ON)
-                Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PBoard_TicketLED_ON);
+                Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PBoard_TicketLED_ON);
             else if (pic == LED_Pic.PBoard_ErrorLED_ON)
-                Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PBoard_ErrorLED_ON);
+                Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PBoard_ErrorLED_ON);
             else if (pic == LED_Pic.PBoard_LED_OFF)
-                Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PBoard_LED_OFF);
+                Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PBoard_LED_OFF);
             else if (pic == LED_Pic.PELSARIA_V_Button_LED_ON)
-                Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PELSARIA_V_Button_LED_ON);
+                Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PELSARIA_V_Button_LED_ON);
             else if (pic == LED_Pic.PELSARIA_V_Button_LED_OFF)
-                Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.PELSARIA_V_Button_LED_OFF);
+                Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.PELSARIA_V_Button_LED_OFF);
             else if (pic == LED_Pic.UartTest_Board)
-                Show_Pic_Form.Show_Logo_Picturbox(Properties.Resources.UartTest_Board);
+                Show_Pic_Form.Show_Logo_PictureBox(Properties.Resources.UartTest_Board);
 
             Show_Pic_Form.Show_Text(message);
             

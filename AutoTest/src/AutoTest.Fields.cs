@@ -3,7 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Common_conf; // [ini]
+using Common_conf;
 using multiLingualFont;
 
 namespace WindowsFormsApplication1
@@ -94,9 +94,9 @@ namespace WindowsFormsApplication1
         private int timer1_cnt, timer1_RTC_cnt, retry_cnt;
         private int Test_Step, Command_Step, DipSwitch_Step, Button_Step, Sensor_Step, LED_Step, AD_Step, SD_Step, RTC_Step, SerialNum_Step;
         private int OK_cnt, Warning_cnt, Error_cnt;
-        private byte Machine_Ver, Hardmware_Ver, AntiPull, Printer_Name;
+        private byte Machine_Ver, Hardware_Ver, AntiPull, Printer_Name;
         private int Machine_Select_Combo;
-        private Support_F Support_NewFuntion;
+        private Support_F Support_NewFunction;
         private bool Skip, No_Battery, Raster_Err, Cutter_Err, Temperature_Err, Drag_Err, Print_Err;
         private string Read_Firmware_Ver, Read_User_Checksum, Read_Default_Checksum, Read_SP1_V_Machine_Code,
             Read_Boot1_Ver, Read_Boot1_Checksum, Read_Boot2_Ver, Read_Boot2_Checksum, Serialnum_Write;

@@ -14,7 +14,7 @@ using AutoSizeButton;
 using AutoSizeComboBox;
 using CustomControl;
 using multiLingualFont;
-using Common_conf; // [ini]
+using Common_conf;
 
 namespace WindowsFormsApplication1
 {
@@ -62,7 +62,6 @@ namespace WindowsFormsApplication1
                                 }
                                 Command_Step = 0;
                                 Test_Step = 1;
-                                Command_Step = 0;
                                 break;
                         }
                         break;
@@ -100,7 +99,7 @@ namespace WindowsFormsApplication1
                                 Read_Default_Checksum = "";
                                 Read_Default_Checksum = Read_Default_Checksum + Convert.ToInt32(tmpbyte[25]).ToString("X2");
                                 Read_Default_Checksum = Read_Default_Checksum + Convert.ToInt32(tmpbyte[26]).ToString("X2");
-                                Hardmware_Ver = tmpbyte[27];
+                                Hardware_Ver = tmpbyte[27];
                                 AntiPull = tmpbyte[28]; //93/103专用，负责区分96系列板子 1=2020,2=0060
                                 if (Read_Firmware_Ver[0] == 'G')  //VR1V EVIV
                                 {
@@ -117,7 +116,7 @@ namespace WindowsFormsApplication1
                                     }
                                     else
                                     {
-                                        switch (Hardmware_Ver)
+                                        switch (Hardware_Ver)
                                         {
                                             case 0:
                                                 Machine_Ver = 1;    // (2000...)
@@ -154,7 +153,7 @@ namespace WindowsFormsApplication1
                                     }
                                     else
                                     {
-                                        switch (Hardmware_Ver)
+                                        switch (Hardware_Ver)
                                         {
                                             case 0:
                                                 Machine_Ver = 1;    // (2000...)
@@ -176,31 +175,31 @@ namespace WindowsFormsApplication1
                                 if (Machine_Ver == 5 || Machine_Ver == 6 || Machine_Ver == 9)
                                 {
                                     if (Judge_Ver_Is_New(SP1V_NewFW_1th, Read_Firmware_Ver, Machine_Ver) == Judge_Ver.Old)
-                                        Support_NewFuntion = Support_F.Old;
+                                        Support_NewFunction = Support_F.Old;
                                     else
                                     {
                                         if (Judge_Ver_Is_New(SP1V_NewFW_2th, Read_Firmware_Ver, Machine_Ver) == Judge_Ver.Old)
-                                            Support_NewFuntion = Support_F.New_Fun_1th;
-                                        else Support_NewFuntion = Support_F.New_Fun_2th;
+                                            Support_NewFunction = Support_F.New_Fun_1th;
+                                        else Support_NewFunction = Support_F.New_Fun_2th;
                                     }
                                 }
                                 else if (Machine_Ver == 7 || Machine_Ver == 8) // GPE
                                 {
                                     if (Judge_Ver_Is_New(GP58VE_NewFW_1th, Read_Firmware_Ver, Machine_Ver) == Judge_Ver.Old)
-                                        Support_NewFuntion = Support_F.Old;
-                                    else  Support_NewFuntion = Support_F.New_Fun_1th;
+                                        Support_NewFunction = Support_F.Old;
+                                    else  Support_NewFunction = Support_F.New_Fun_1th;
                                 }
                                 else if ((Machine_Ver >= 1) && (Machine_Ver <= 4))
                                 {
                                     if (Judge_Ver_Is_New(SP1BNx_NewFW_1th, Read_Firmware_Ver, Machine_Ver) == Judge_Ver.Old)
-                                        Support_NewFuntion = Support_F.Old;
+                                        Support_NewFunction = Support_F.Old;
                                     else
-                                        Support_NewFuntion = Support_F.New_Fun_1th;
+                                        Support_NewFunction = Support_F.New_Fun_1th;
                                 }
                              
 
                                 //94/103 or 93 (VER V EXA)
-                                if (Support_NewFuntion == Support_F.New_Fun_2th && Machine_Ver == 5)
+                                if (Support_NewFunction == Support_F.New_Fun_2th && Machine_Ver == 5)
                                 {
                                     if (TestMode_ini == "ict_factory")
                                     {
@@ -414,7 +413,7 @@ namespace WindowsFormsApplication1
                                 this.Invoke(new MyInvoke(Boot_Version), new object[] { "finished" });
                                 this.Invoke(new MyInvoke(Show_Version), new object[] { "finished" });
                                 // next step
-                                if (TestMode_ini == "ict_factory" || (TestMode_ini == "guest_mode" && Support_NewFuntion == Support_F.Old))
+                                if (TestMode_ini == "ict_factory" || (TestMode_ini == "guest_mode" && Support_NewFunction == Support_F.Old))
                                 {
                                     Command_Step = 0;
                                     Test_Step = 7;
@@ -833,7 +832,7 @@ namespace WindowsFormsApplication1
                                         Skip = false;
                                         this.Invoke(new MyInvoke(Show_Sensor), new object[] { "warning" });
                                         if (Machine_Ver == 3 && Sensor_Step == 7 || //85
-                                           Machine_Ver == 3 && Sensor_Step == 5 && Support_NewFuntion == Support_F.Old ||
+                                           Machine_Ver == 3 && Sensor_Step == 5 && Support_NewFunction == Support_F.Old ||
                                            Machine_Ver != 3 && Sensor_Step == 5 ||
                                            (Machine_Ver == 5 || Machine_Ver == 10 || Machine_Ver == 11 || Machine_Ver == 6 || Machine_Ver == 7 || Machine_Ver == 8 || Machine_Ver == 9) && Sensor_Step == 3
                                            )
@@ -916,7 +915,7 @@ namespace WindowsFormsApplication1
                                                 Sensor_Step = 5;
                                                 Command_Step = 0;
                                                 OK_cnt++;
-                                                if (Machine_Ver == 3 && Support_NewFuntion != Support_F.Old)
+                                                if (Machine_Ver == 3 && Support_NewFunction != Support_F.Old)
                                                 {
                                                     Sensor_Step = 6;
                                                 }
@@ -1560,13 +1559,13 @@ namespace WindowsFormsApplication1
                                             {
                                                 break;
                                             }
-                                            string tmp_Serialnum;
-                                            tmp_Serialnum = "";
+                                            string serialNum;
+                                            serialNum = "";
                                             for (byte i = 0; i < 12; i++)
                                             {
-                                                tmp_Serialnum = tmp_Serialnum + (char)tmpbyte[i + 3];
+                                                serialNum = serialNum + (char)tmpbyte[i + 3];
                                             }
-                                            this.Invoke(new MyInvoke2(Show_SerialNumber), new object[] { "finished", tmp_Serialnum });
+                                            this.Invoke(new MyInvoke2(Show_SerialNumber), new object[] { "finished", serialNum });
                                             OK_cnt++;
                                             Test_Step = 15;
                                             Command_Step = 0;
@@ -1608,23 +1607,23 @@ namespace WindowsFormsApplication1
                                     if (tmpbyte[4] == 1) Cutter_Err = true;
                                     if (tmpbyte[5] == 1) Temperature_Err = true;
                                     if (tmpbyte[6] == 2 && (Machine_Ver == 4 || Machine_Ver == 6 || Machine_Ver == 8)) Drag_Err = true;
-                                    Print_test_box dialog0 = new Print_test_box();
-                                    DialogResult rtn0 = dialog0.ShowDialog();
-                                    if (rtn0 == DialogResult.OK) //user choose ok
+                                    Print_test_box dialog = new Print_test_box();
+                                    DialogResult result = dialog.ShowDialog();
+                                    if (result == DialogResult.OK) //user choose ok
                                     {
                                         Print_Err = false;
                                         this.Invoke(new MyInvoke(Print_Test), new object[] { "finished" });
                                     }
-                                    else if (rtn0 == DialogResult.No) //user choose no
+                                    else if (result == DialogResult.No) //user choose no
                                     {
                                         Print_Err = true;
                                         this.Invoke(new MyInvoke(Print_Test), new object[] { "finished" });
                                     }
-                                    else if (dialog0.CancelMsg() == true) //user choose cancel or close
+                                    else if (dialog.CancelMsg() == true) //user choose cancel or close
                                     {
                                         this.Invoke(new MyInvoke(Print_Test), new object[] { "warning" });
                                     }
-                                    dialog0.Dispose();
+                                    dialog.Dispose();
                                     if (Machine_Ver == 9)
                                     {
                                         Skip = false;

@@ -55,7 +55,7 @@ namespace WindowsFormsApplication1
         {
             String Show_string;
             String Error_string;
-            Boolean K_Flag;
+            Boolean hasCause;
 
             switch (Status)
             {
@@ -67,7 +67,7 @@ namespace WindowsFormsApplication1
                     {
                         // Writes into the last grid row, so "testing" must have added this check's
                         // row first and no other row may be added in between.
-                        dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = (String)finished;
+                        dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                         dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressSuccess;
                         OK_cnt++;
                     }
@@ -75,38 +75,38 @@ namespace WindowsFormsApplication1
                     {
                         Error_string = "";
                         Show_string = "";
-                        // K_Flag is set once any cause is listed, so separators go only between
+                        // hasCause is set once any cause is listed, so separators go only between
                         // causes. With raster and print errors the cell reads: Print_test_error
                         // (Roller , PrintPaper).
-                        K_Flag = false;
+                        hasCause = false;
                         // Causes always appear in this order: roller, cutter, temperature, drag,
                         // print.
                         if (Raster_Err == true)
                         {
-                            if (K_Flag == true)
+                            if (hasCause == true)
                                 Error_string += " , ";
 
                             Error_string += Roller;
                         
-                            K_Flag = true;
+                            hasCause = true;
                         }
                         if (Cutter_Err == true)
                         {
-                            if (K_Flag == true)
+                            if (hasCause == true)
                                 Error_string += " , ";
                             Error_string += Cutter;
-                            K_Flag = true;
+                            hasCause = true;
                         }
                         if (Temperature_Err == true)
                         {
-                            if (K_Flag == true)
+                            if (hasCause == true)
                                 Error_string += " , ";
                             Error_string += Temperature;
-                            K_Flag = true;
+                            hasCause = true;
                         }
                         if (Drag_Err == true)
                         {
-                            if (K_Flag == true)
+                            if (hasCause == true)
                                 Error_string += " , ";
                             // For Machine_Ver 9 or 3 the drag flag is reported as the paper-out
                             // mask instead of anti-pulling.
@@ -118,20 +118,20 @@ namespace WindowsFormsApplication1
                             {
                                 Error_string += Anti_pulling;
                             }
-                            K_Flag = true;
+                            hasCause = true;
                         }
                         if (Print_Err == true)
                         {
-                            if (K_Flag == true)
+                            if (hasCause == true)
                                 Error_string += " , ";
                             Error_string += PrintPaper;
-                            K_Flag = true;
+                            hasCause = true;
                         }
 
                         Show_string = Print_test_error + " (" + Error_string + ")";
 
-                        dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = (String)Show_string;
-                        dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = (String)finished;
+                        dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = Show_string;
+                        dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                         dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressError;
                         Error_cnt++;
                     }
@@ -139,8 +139,8 @@ namespace WindowsFormsApplication1
                 case "warning":
                     // The skip text replaces the row's title, and the check counts as a warning,
                     // not an error.
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = (String)Print_test_SKIP;
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = (String)finished;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[0].Value = Print_test_SKIP;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressWarn;
                     Warning_cnt++;
                     break;
@@ -158,11 +158,11 @@ namespace WindowsFormsApplication1
                 case "finished":
                     // This check changes no counters, so its outcome never affects the totals or
                     // the verdict.
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = (String)finished;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressSuccess;
                     break;
                 case "warning":
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = (String)finished;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressWarn;
                     break;
             }

@@ -242,11 +242,11 @@ namespace WindowsFormsApplication1
             string[] Ver_factory = new string[4];
             int[] Ver_factory_index = new int[4];
 
-            string[] Ver_available_hardmware = new string[4];
-            int[] Ver_available_index_hardmware = new int[4];
+            string[] Ver_available_hardware = new string[4];
+            int[] Ver_available_index_hardware = new int[4];
 
-            string[] Ver_factory_hardmware = new string[4];
-            int[] Ver_factory_index_hardmware = new int[4];
+            string[] Ver_factory_hardware = new string[4];
+            int[] Ver_factory_index_hardware = new int[4];
             int i = 0, j = 0;
             //software
             for (int loc = 6; loc <= 9; loc++)
@@ -272,20 +272,20 @@ namespace WindowsFormsApplication1
                 }
                 i++;
             }
-            //hardmware
+            //hardware
             for (int loc = 11; loc <= 14; loc++)
             {
                 // Positions 11 to 14 use the same ranking and early return as the first loop.
                 // Position 10 is never compared.
-                Ver_available_hardmware[j] = Ver_1.Substring(loc, 1);
-                Ver_available_index_hardmware[j] = Array.IndexOf(Ver_Index, Ver_available_hardmware[j]);
-                Ver_factory_hardmware[j] = Ver_2.Substring(loc, 1);
-                Ver_factory_index_hardmware[j] = Array.IndexOf(Ver_Index, Ver_factory_hardmware[j]);
-                if (Ver_factory_index_hardmware[j] > Ver_available_index_hardmware[j])
+                Ver_available_hardware[j] = Ver_1.Substring(loc, 1);
+                Ver_available_index_hardware[j] = Array.IndexOf(Ver_Index, Ver_available_hardware[j]);
+                Ver_factory_hardware[j] = Ver_2.Substring(loc, 1);
+                Ver_factory_index_hardware[j] = Array.IndexOf(Ver_Index, Ver_factory_hardware[j]);
+                if (Ver_factory_index_hardware[j] > Ver_available_index_hardware[j])
                 {
                     return Judge_Ver.New;
                 }
-                else if (Ver_factory_index_hardmware[j] < Ver_available_index_hardmware[j])
+                else if (Ver_factory_index_hardware[j] < Ver_available_index_hardware[j])
                 {
                     return Judge_Ver.Old;
                 }
@@ -343,7 +343,7 @@ namespace WindowsFormsApplication1
             string Comm_Firmware;
             string user_Checksum;
             string Default_Checksum_def;
-            string hardmware_Version;
+            string hardware_Version;
             Boolean Version_Change = false;
             // Only "finished" does anything; any other status adds no rows. One call adds four
             // rows and adds four to the combined OK_cnt and Error_cnt.
@@ -398,8 +398,8 @@ namespace WindowsFormsApplication1
                     }
 
                     Version_Change = false;
-                    hardmware_Version = "";
-                    hardmware_Version += Check_Hardmware_Ver + " ";
+                    hardware_Version = "";
+                    hardware_Version += Check_Hardmware_Ver + " ";
 
 
 
@@ -410,57 +410,57 @@ namespace WindowsFormsApplication1
                         // SP1 naming for the same board code. Codes 2 and 9 to 11 have a single
                         // name whatever Printer_Name holds.
                         if (Printer_Name == 0)      //smart
-                            hardmware_Version += "PELSARIA III BDx";
+                            hardware_Version += "PELSARIA III BDx";
                         else
-                            hardmware_Version += "SP1 BDx";
+                            hardware_Version += "SP1 BDx";
                     }
                     else if (Machine_Ver == 2) //case Open SP
                     {
-                        hardmware_Version += "GP-58 3.75";
+                        hardware_Version += "GP-58 3.75";
                     }
                     else if (Machine_Ver == 3) //case NNx
                     {
                         if (Printer_Name == 0)      //smart
-                            hardmware_Version += "GP-58 III NNx";
+                            hardware_Version += "GP-58 III NNx";
                         else
-                            hardmware_Version += "SP1 NNx";
+                            hardware_Version += "SP1 NNx";
                     }
                     else if (Machine_Ver == 4) //case BNx
                     {
                         if (Printer_Name == 0)      //smart
-                            hardmware_Version += "GP-58 III BNx";
+                            hardware_Version += "GP-58 III BNx";
                         else
-                            hardmware_Version += "SP1 BNx";
+                            hardware_Version += "SP1 BNx";
                     }
                     else if (Machine_Ver == 5 || Machine_Ver == 6) //case GP-58III VARx
                     {
                         if (Printer_Name == 0)      //smart
-                            hardmware_Version += "GP-58 V";
+                            hardware_Version += "GP-58 V";
                         else
-                            hardmware_Version += "SP1 V";
+                            hardware_Version += "SP1 V";
                     }
                     else if (Machine_Ver == 7 || Machine_Ver == 8) //case GP-58III VEx
                     {
                         if (Printer_Name == 0)      //smart
-                            hardmware_Version += "GP-58 VE";
+                            hardware_Version += "GP-58 VE";
                         else
-                            hardmware_Version += "SP1 VE";
+                            hardware_Version += "SP1 VE";
                     }
                     else if (Machine_Ver == 9)               //SP1 VR or SP1 VM
-                        hardmware_Version += "SP1 VR/MR";
+                        hardware_Version += "SP1 VR/MR";
                     else if (Machine_Ver == 10)               //SP1 VL
-                        hardmware_Version += "SP1 VL";
+                        hardware_Version += "SP1 VL";
                     else if (Machine_Ver == 11)               //SP1 VLS
-                        hardmware_Version += "SP1 VLS";
+                        hardware_Version += "SP1 VLS";
                     else
-                        hardmware_Version += "Unknow";
+                        hardware_Version += "Unknow";
 
                     // Only the value 1 counts as anti-drag. Any other value, including unexpected
                     // ones, is shown as not anti-drag.
                     if (AntiPull == 1)
-                        hardmware_Version += "  (anti-drag)";
+                        hardware_Version += "  (anti-drag)";
                     else
-                        hardmware_Version += "  (not anti-drag)";
+                        hardware_Version += "  (not anti-drag)";
 
                     // For codes 5, 10 and 11, the first test catches a selection outside the
                     // group, and the next three catch a different member of the group. The net
@@ -524,9 +524,9 @@ namespace WindowsFormsApplication1
                     else
                     {
                         // Every other code, including 0-3 and anything above 11, is checked
-                        // against Hardmware_Ver rather than Machine_Ver. This relies on the combo
+                        // against Hardware_Ver rather than Machine_Ver. This relies on the combo
                         // box item order matching those values.
-                        if (Machine_Select_comboBox.SelectedIndex != Hardmware_Ver)
+                        if (Machine_Select_comboBox.SelectedIndex != Hardware_Ver)
                         {
                             Version_Change = true;
                         }
@@ -544,19 +544,19 @@ namespace WindowsFormsApplication1
                     // row fail below, so the text and the icon agree.
                     if (Version_Change == true && TestMode_ini == "ict_factory")
                     {
-                        hardmware_Version += "Version Error";
+                        hardware_Version += "Version Error";
                     }
 
                     // A code of 0 always fails, even in guest_mode. A model mismatch only fails in
                     // ict_factory mode; in any other mode it still logs a pass.
                     if (Machine_Ver == 0 || (Version_Change == true && TestMode_ini == "ict_factory"))//fail test  
                     {
-                        dataGridView1.Rows.Add(hardmware_Version, finished, Resource1.ProgressError);
+                        dataGridView1.Rows.Add(hardware_Version, finished, Resource1.ProgressError);
                         Error_cnt++;
                     }
                     else //正常流程
                     {
-                        dataGridView1.Rows.Add(hardmware_Version, finished, Resource1.ProgressSuccess);
+                        dataGridView1.Rows.Add(hardware_Version, finished, Resource1.ProgressSuccess);
                         OK_cnt++;
                     }
 

@@ -74,11 +74,11 @@ namespace WindowsFormsApplication1
                 // A warning keeps the state text finished and only swaps the icon, so the row
                 // reads as done but flagged.
                 case "finished":
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished; ;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressSuccess;
                     break;
                 case "warning":
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished; ;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressWarn;
                     break;
             }
@@ -165,11 +165,11 @@ namespace WindowsFormsApplication1
                     }
                     break;
                 case "finished":
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished; ;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressSuccess;
                     break;
                 case "warning":
-                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished; ;
+                    dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[1].Value = finished;
                     dataGridView1.Rows[dataGridView1.RowCount - 1].Cells[2].Value = Resource1.ProgressWarn;
                     break;
             }

@@ -109,14 +109,14 @@ namespace WindowsFormsApplication1
                                     // bytes long.
                                     if ((tmpbyte[2] + 4) == RS232_RX_Cnt) //數據長度是否正確
                                     {
-                                        byte A_Sum = 0x00;
+                                        byte checksum = 0x00;
                                         // The XOR of every byte except the last must equal the
                                         // last byte.
                                         for (byte i = 0; i < RS232_RX_Cnt - 1; i++)
                                         {
-                                            A_Sum = (byte)(A_Sum ^ (tmpbyte[i]));
+                                            checksum = (byte)(checksum ^ (tmpbyte[i]));
                                         }
-                                        if (A_Sum == tmpbyte[RS232_RX_Cnt - 1])
+                                        if (checksum == tmpbyte[RS232_RX_Cnt - 1])
                                         {
                                            
                                             // Show_Memo touches controls, so it runs on the UI
@@ -251,10 +251,10 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void Close_Thread()
         {
-            MyInvoke MyAsyncCallDelegate = new MyInvoke(WriteButton_Control);
-            this.Invoke(MyAsyncCallDelegate, new object[] { true });
-            MyInvoke MyAsyncCallDelegate1 = new MyInvoke(ReadButton_Control);
-            this.Invoke(MyAsyncCallDelegate1, new object[] { true });
+            MyInvoke writeButtonControl = new MyInvoke(WriteButton_Control);
+            this.Invoke(writeButtonControl, new object[] { true });
+            MyInvoke readButtonControl = new MyInvoke(ReadButton_Control);
+            this.Invoke(readButtonControl, new object[] { true });
             if (RS232RxThread != null)
             {
                 RS232RxThread.Abort();
@@ -369,27 +369,27 @@ namespace WindowsFormsApplication1
                 Wait_Respond = (byte)Respond.Write_SN;
   
 
-                byte[] Buffer = new byte[16];
-                Buffer[0] = 0x02;
-                Buffer[1] = 0x13;
-                Buffer[2] = 0x0C;
-                Buffer[3] = (byte)SnNum[0];
-                Buffer[4] = (byte)SnNum[1];
-                Buffer[5] = (byte)SnNum[2];
-                Buffer[6] = (byte)SnNum[3];
-                Buffer[7] = (byte)SnNum[4];
-                Buffer[8] = (byte)SnNum[5];
-                Buffer[9] = (byte)SnNum[6];
-                Buffer[10] = (byte)SnNum[7];
-                Buffer[11] = (byte)SnNum[8];
-                Buffer[12] = (byte)SnNum[9];
-                Buffer[13] = (byte)SnNum[10];
-                Buffer[14] = (byte)SnNum[11];
-                Buffer[15] = (byte)(Buffer[0] ^ Buffer[1] ^ Buffer[2] ^ Buffer[3] ^ Buffer[4]
-                                    ^ Buffer[5] ^ Buffer[6] ^ Buffer[7] ^ Buffer[8]
-                                    ^ Buffer[9] ^ Buffer[10] ^ Buffer[11] ^ Buffer[12]
-                                    ^ Buffer[13] ^ Buffer[14]);
-                serialPort1.Write(Buffer, 0, 16);
+                byte[] senddata = new byte[16];
+                senddata[0] = 0x02;
+                senddata[1] = 0x13;
+                senddata[2] = 0x0C;
+                senddata[3] = (byte)SnNum[0];
+                senddata[4] = (byte)SnNum[1];
+                senddata[5] = (byte)SnNum[2];
+                senddata[6] = (byte)SnNum[3];
+                senddata[7] = (byte)SnNum[4];
+                senddata[8] = (byte)SnNum[5];
+                senddata[9] = (byte)SnNum[6];
+                senddata[10] = (byte)SnNum[7];
+                senddata[11] = (byte)SnNum[8];
+                senddata[12] = (byte)SnNum[9];
+                senddata[13] = (byte)SnNum[10];
+                senddata[14] = (byte)SnNum[11];
+                senddata[15] = (byte)(senddata[0] ^ senddata[1] ^ senddata[2] ^ senddata[3] ^ senddata[4]
+                                    ^ senddata[5] ^ senddata[6] ^ senddata[7] ^ senddata[8]
+                                    ^ senddata[9] ^ senddata[10] ^ senddata[11] ^ senddata[12]
+                                    ^ senddata[13] ^ senddata[14]);
+                serialPort1.Write(senddata, 0, 16);
             }
 
             catch
@@ -406,13 +406,13 @@ namespace WindowsFormsApplication1
 
                 // This runs on worker threads, so the textbox is cleared through Invoke.
                 this.Invoke(new EventHandler(Clear_SerialNum_Read_textBox));
-                byte[] Buffer = new byte[4];
-                Buffer[0] = 0x02;
-                Buffer[1] = 0x12;
-                Buffer[2] = 0x00;
+                byte[] senddata = new byte[4];
+                senddata[0] = 0x02;
+                senddata[1] = 0x12;
+                senddata[2] = 0x00;
                 // XOR checksum of the three bytes before it: 0x02 ^ 0x12 ^ 0x00 = 0x10.
-                Buffer[3] = 0x10;
-                serialPort1.Write(Buffer, 0, 4);
+                senddata[3] = 0x10;
+                serialPort1.Write(senddata, 0, 4);
 
             }
 

@@ -31,7 +31,7 @@ namespace WindowsFormsApplication1
             MinimizeBox = false;
         }
 
-        public void Show_Logo_Picturbox(Image image)
+        public void Show_Logo_PictureBox(Image image)
         {
             Logo_pictureBox.Image = image;
         }

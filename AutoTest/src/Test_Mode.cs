@@ -18,8 +18,8 @@ namespace WindowsFormsApplication1
             // A config value of ict_factory preselects Factory Mode. SelectionChangeCommitted
             // fires only on a user selection, so this preselection leaves the password row hidden
             // and Submit enabled.
-            String Mode = AutoTest.Load_Config.Load_Config_ini("Mode_Select", "Mode", "guest_mode");
-            if (Mode == "ict_factory")
+            String savedMode = AutoTest.Load_Config.Load_Config_ini("Mode_Select", "Mode", "guest_mode");
+            if (savedMode == "ict_factory")
             {
                 comboBox_Mode.SelectedIndex = 1;
             }
