@@ -1284,12 +1284,9 @@ namespace WindowsFormsApplication1
                 //並且搜尋全部裝置(select *)
                 ManagementObjectSearcher Searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM WIN32_SerialPort");
 
-                string tmpStr;
                 foreach (ManagementObject instance in Searcher.Get()) //查詢後，符合條件者，再用集合器去尋找。
                 {
-                    tmpStr = "(COM";
-
-                    if (instance["Name"].ToString().Contains(tmpStr.Replace("\\", "\\\\")))
+                    if (instance["Name"].ToString().Contains("(COM"))
                     {
                         richTextBox1.AppendText("Used Port " + Convert.ToString(port_count = (byte)(port_count + 1)) + ":\r\n");
 
