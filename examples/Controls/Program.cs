@@ -13,15 +13,15 @@ static class Program
         var form = new Form { Text = "Controls example", Size = new Size(900, 500) };
 
         var xPanelControl = new AutoLocationXPanel.AutoLocationXPanel { Location = new Point(10, 10), LocationX_Gap = 5, BorderStyle = BorderStyle.FixedSingle };
-        xPanelControl.Controls.Add(new AutoSizeButton.AutoSizeButton { Text = "AutoSizeButton.AutoSizeButton", Tag = "1" });
+        xPanelControl.Controls.Add(new AutoSizeButton.AutoSizeButton { Text = "AutoSizeButton", Tag = "1" });
         var comboBoxControl = new AutoSizeComboBox.AutoSizeComboBox { Tag = "2" };
-        comboBoxControl.Items.AddRange(new object[] { "AutoSizeComboBox.AutoSizeComboBox", "short" });
+        comboBoxControl.Items.AddRange(new object[] { "AutoSizeComboBox", "short" });
         comboBoxControl.SelectedIndex = 0;
         xPanelControl.Controls.Add(comboBoxControl);
-        xPanelControl.Controls.Add(new Label { Text = "AutoLocationXPanel.AutoLocationXPanel", AutoSize = true, Tag = "0" });
+        xPanelControl.Controls.Add(new Label { Text = "AutoLocationXPanel", AutoSize = true, Tag = "0" });
         form.Controls.Add(xPanelControl);
 
-        var groupBoxControl = new AutoLocationYGroupBox.AutoLocationYGroupBox { Text = "AutoLocationYGroupBox.AutoLocationYGroupBox", Location = new Point(10, 80), LocationX_Gap = 5 };
+        var groupBoxControl = new AutoLocationYGroupBox.AutoLocationYGroupBox { Text = "AutoLocationYGroupBox", Location = new Point(10, 80), LocationX_Gap = 5 };
         groupBoxControl.Controls.Add(new CheckBox { Text = "second", Tag = "2" });
         groupBoxControl.Controls.Add(new CheckBox { Text = "first", Tag = "1" });
         form.Controls.Add(groupBoxControl);
